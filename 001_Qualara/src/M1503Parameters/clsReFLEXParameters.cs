@@ -232,7 +232,7 @@ namespace Qualara.M1503Parameters
             offset++;
 
             // tmp16 is a 16-bit mask, one bit per group address slot; bit i set marks slot i as
-            // StorageAck. GetCoreConfig writes this word back at RSSIlocation after the address
+            // RspEnabled (storage ack). GetCoreConfig writes this word back at RSSIlocation after the address
             // loop.
             UInt16 tmp16 = ByteStream.ReadU16(Config.Array, offset, false); offset += 2;
             rssi = ByteStream.ReadU16(Config.Array, offset, false); offset += 2;
@@ -253,7 +253,7 @@ namespace Qualara.M1503Parameters
                     Addr.index = i;
                     Addr.addr = tmp32;
 
-                    Addr.flag |= (((tmp16 & (1 << i)) != 0) ? AddrFlags.StorageAck : 0);
+                    Addr.flag |= (((tmp16 & (1 << i)) != 0) ? AddrFlags.RspEnabled : 0);
 
                     Console.WriteLine("Read GroupAddr: " + tmp32.ToString() + " " + Addr.flag.ToString());
 
@@ -1126,7 +1126,7 @@ namespace Qualara.M1503Parameters
                     // conversion.
                     if (timestamp != 0)
                     {
-                        Log[i].Timestamp = DockMan.Timestamp.FromUtc(timestamp).Value;
+                        Log[i].Timestamp = Qualara.Timestamp.FromUtc(timestamp).Value;
                     }
                     else
                         Log[i].Timestamp = DateTime.Now;

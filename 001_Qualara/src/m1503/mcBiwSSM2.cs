@@ -1,6 +1,5 @@
 using System.Text;
 
-using Qualara.m1503.core;
 
 namespace Qualara.m1503
 {
