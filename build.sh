@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Builds everything: the C# solution and the native stand-ins in stubs/.
+# "./build.sh test" then runs every test under Xvfb and ends with "N passed, N failed".
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build Qualara.slnx -nologo -v q -clp:ErrorsOnly
+[ "${1:-}" = test ] || exit 0
+export MONO_IOMAP=all
+out=$(mktemp)
+xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+    tests/bin/Debug/net48/Qualara.Tests.dll -noappdomain 2>&1 | tee "$out" || true
+line=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$out" | tail -1)
+read -r total errors failed skipped <<<"$(echo "$line" | tr -dc '0-9 ' | tr -s ' ')"
+total=${total:-0}; failed=$(( ${failed:-1} + ${errors:-0} ))
+echo "$(( total - failed - ${skipped:-0} )) passed, $failed failed"
+[ -n "$line" ] && [ "$failed" = 0 ]
