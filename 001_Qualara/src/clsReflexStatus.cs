@@ -303,11 +303,13 @@ namespace Qualara
             {
                 PaintFrames();
             }
-            else if (action is rfxStatus.actSciFrameInfo)
+            else if (action is rfxStatus.actSciFrameInfo aSciFrameInfo)
             {
+                SetupSciFrames(aSciFrameInfo.flx_sf, aSciFrameInfo.flx_sc, aSciFrameInfo.flx_SP, aSciFrameInfo.flx_MSI);
             }
-            else if (action is rfxStatus.actIsFrameInfo)
+            else if (action is rfxStatus.actIsFrameInfo aIsFrameInfo)
             {
+                SetupIsFrames(aIsFrameInfo.flx_if, aIsFrameInfo.flx_ic, aIsFrameInfo.flx_IP);
             }
             else if (action is rfxStatus.actBaseFrameInfo aBaseFrameInfo)
             {

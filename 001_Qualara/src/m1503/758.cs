@@ -687,12 +687,9 @@ namespace Qualara.m1503 {
                     case 31:
                         return new mcBiwCRC(Value);
                     default:
-                        // biwFrame takes 6 bits, so it is at most 63; the else branch runs only
-                        // for 63, and its cases 93, 94, 125 and 126 can never match, so those
-                        // words end as UnknownCode.
-                        uint biwFrame = (Value & 63);
-                        // Cases 28, 29 and 30 here are reached only when the 6-bit value still has
-                        // bit 5 clear, e.g. 0x1C = 28; with bit 5 set they become 60, 61 and 62.
+                        // biwFrame takes 7 bits, f and fext, so fext 1 turns 28..30 into 60..62
+                        // and fext 2 and 3 give 92..94 and 124..126.
+                        uint biwFrame = (Value & 127);
                         if ((biwFrame <= 62)) {
                             switch (biwFrame) {
                                 case 60:
