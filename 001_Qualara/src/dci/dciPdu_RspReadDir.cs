@@ -27,7 +27,7 @@ namespace Qualara.dci
 
             for (int i = 0; i != Info.Length; i++)
             {
-                Info[i].Encode(Packet.Data, 16 + (16 * i), true);
+                Info[i].Encode(Packet.Data, 16 + (16 * i), false);
             }
         }
         public override void Decode(dciPacket Packet)

@@ -28,7 +28,8 @@ namespace Qualara.dci
 
         public override void Encode(dciPacket Packet)
         {
-            BaseEncode(Packet, OpCode, 20);
+            // The PDU header, 12 fixed bytes and the 16 byte exec file entry.
+            BaseEncode(Packet, OpCode, 36);
             // UserAccess is carried at header byte 9, not in the payload that starts at offset 16.
             Packet.Data[9] = UserAccess;
             ByteStream.Write(Packet.Data, 16, Product, false);
@@ -42,9 +43,7 @@ namespace Qualara.dci
         {
             BaseDecode(OpCode, Packet, 20);
             UserAccess = Packet.Data[9];
-            // Product is written as 32 bits but read back as 16 bits here, so only the low half
-            // survives a round trip.
-            Product = ByteStream.ReadU16(Packet.Data, 16, false);
+            Product = ByteStream.ReadU32(Packet.Data, 16, false);
             Version = ByteStream.ReadU32(Packet.Data, 20, false);
             PduMax  = ByteStream.ReadU16(Packet.Data, 24, false);
             ExecFile.Decode(Packet.Data, 28, false);

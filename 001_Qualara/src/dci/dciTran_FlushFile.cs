@@ -1,0 +1,10 @@
+namespace Qualara.dci
+{
+    public abstract class dciTran_FlushFile
+        : dciTran_General
+    {
+        public dciTran_FlushFile(dciPdu_ReqFlushFile Pdu)
+            : base(Pdu)
+        { }
+    }
+}
