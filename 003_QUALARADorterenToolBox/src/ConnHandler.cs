@@ -37,7 +37,7 @@ namespace QUALARA.DorterenToolBox
 			}
 			else
 			{
-				ConnState=ConnectionState.ConnectFail;
+				ConnState=ConnectionState.Failed;
 				FailCode = e.ResultCode;
 			}
 			

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Threading;
@@ -69,7 +68,7 @@ namespace QUALARA.DorterenToolBox
 			aClientType = theClientType;
 			Module = theModule;
 			// Transport must be set before Create, because every client constructor takes it.
-			Transport = TransportType.TransportNone;
+			Transport = TransportType.Tcp;
 			theConnHandler = null;
 			theFT = null;
 			theST = null;

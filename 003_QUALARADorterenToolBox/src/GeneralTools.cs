@@ -49,7 +49,7 @@ namespace QUALARA.DorterenToolBox
 				TxtTag.AllowedGrpRsp=AllowedRsp;
 				isBox.Tag=TxtTag;
 				// Bit 32 of the group flags marks an RSP group.
-				if((GrpVal.Flags & 32)!= 0)
+				if(((int)GrpVal.Flags & 32)!= 0)
 				{
 					isBox.Text = GrpVal.Name+" (RSP GROUP)";
 					return false;
