@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
+// Decompiled std handle structs of the native half (Module1*.cs, left out of the build); no API file uses them.
+#if MODULE1
 
 namespace std {
    [ Microsoft.VisualC.MiscellaneousBits( 0x40 ) ]
@@ -250,6 +252,7 @@ namespace std {
    }
 }
 
+#endif
 namespace QUALARA.FennoTix {
    /// <summary>
    /// Zero is ActNull, which is also the value of an unset field of this type.
@@ -411,6 +414,7 @@ namespace QUALARA.FennoTix {
       NoRestrictions = 0
    }
    public enum DpiAliasType {
+      Imsi = 0,
       Group = 2,
       Isa = 1,
       Device = 0

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds the PAddr and the data index of an additional-data change. Both are 0 unless assigned,
 	/// and the getters throw after Dispose.
 	/// </summary>
-	public class AddDataChngEventArgs : MsgIRspTxEventArgs
+	public partial class AddDataChngEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private Int64 m_PAddr = 0;

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds the PAddr of an alias change. It is 0 unless assigned, and the getter throws after
 	/// Dispose.
 	/// </summary>
-	public class AliasChngEventArgs : MsgIRspTxEventArgs
+	public partial class AliasChngEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private Int64 m_PAddr = 0;

@@ -7,7 +7,7 @@ namespace QUALARA.FennoTix
 	/// Implementation class for CBdiClient
 	/// </summary>
 
-	public class BdiClient : DorterenClient
+	public partial class BdiClient : DorterenClient
 	{
 
 		#region Public methods

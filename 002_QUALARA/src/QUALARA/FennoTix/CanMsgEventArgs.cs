@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and canned message info for an incoming message. Both getters throw
 	/// after Dispose.
 	/// </summary>
-	public class CanMsgEventArgs : MsgIRspTxEventArgs
+	public partial class CanMsgEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

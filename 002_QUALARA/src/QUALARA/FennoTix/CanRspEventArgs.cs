@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and canned message info for a response. Both getters throw after
 	/// Dispose, like the base class.
 	/// </summary>
-	public class CanRspEventArgs : MsgIRspTxEventArgs
+	public partial class CanRspEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

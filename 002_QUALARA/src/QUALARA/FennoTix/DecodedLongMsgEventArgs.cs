@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a decoded payload for a long message. Both getters throw once these
 	/// arguments are disposed.
 	/// </summary>
-	public class DecodedLongMsgEventArgs : MsgIRspTxEventArgs
+	public partial class DecodedLongMsgEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a decoded payload for a long response. Both getters throw once these
 	/// arguments are disposed.
 	/// </summary>
-	public class DecodedLongRspEventArgs : MsgIRspTxEventArgs
+	public partial class DecodedLongRspEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

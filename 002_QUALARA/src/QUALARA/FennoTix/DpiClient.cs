@@ -8,7 +8,7 @@ namespace QUALARA.FennoTix
 	/// Implementation class for CDpiClient
 	/// </summary>
 	
-	public class DpiClient : DorterenClient
+	public partial class DpiClient : DorterenClient
 	{
 
 		#region Public methods

@@ -67,7 +67,7 @@ namespace QUALARA.FennoTix
         protected void DisposeAccounts()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -138,7 +138,7 @@ namespace QUALARA.FennoTix
         protected void DisposeAccount()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 }
@@ -186,7 +186,7 @@ namespace QUALARA.FennoTix
         protected void DisposeDevices()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -644,7 +644,7 @@ namespace QUALARA.FennoTix
         protected void DisposeDevice()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 }
@@ -692,7 +692,7 @@ namespace QUALARA.FennoTix
         protected void DisposeAliases()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -814,7 +814,7 @@ namespace QUALARA.FennoTix
         protected void DisposeAlias()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 }
@@ -866,7 +866,7 @@ namespace QUALARA.FennoTix
         protected void DisposeServicePlans()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -927,7 +927,7 @@ namespace QUALARA.FennoTix
         protected void DisposeServicePlan()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 }
@@ -975,7 +975,7 @@ namespace QUALARA.FennoTix
         protected void DisposeRegions()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1031,7 +1031,7 @@ namespace QUALARA.FennoTix
         protected void DisposeRegion()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 }
@@ -1079,7 +1079,7 @@ namespace QUALARA.FennoTix
         protected void DisposeCanGroups()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1180,7 +1180,7 @@ namespace QUALARA.FennoTix
         protected void DisposeCanGroup()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1225,7 +1225,7 @@ namespace QUALARA.FennoTix
         protected void DisposeStatusGroups()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1261,7 +1261,7 @@ namespace QUALARA.FennoTix
         protected void DisposeStatusGroup()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1306,7 +1306,7 @@ namespace QUALARA.FennoTix
         protected void DisposeGroups()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1402,7 +1402,7 @@ namespace QUALARA.FennoTix
         protected void DisposeGroup()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1447,7 +1447,7 @@ namespace QUALARA.FennoTix
         protected void DisposeGroupCustomRspsCollection()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1483,7 +1483,7 @@ namespace QUALARA.FennoTix
         protected void DisposeGroupCustomRsps()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1528,7 +1528,7 @@ namespace QUALARA.FennoTix
         protected void DisposeEncKeys()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 
@@ -1573,7 +1573,7 @@ namespace QUALARA.FennoTix
         protected void DisposeEncKey()
         {
             GC.SuppressFinalize(this);
-            Finalize();
+            FreeNative();
         }
     }
 }

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and group response info. Both getters throw once these arguments have
 	/// been disposed.
 	/// </summary>
-	public class GrpRspEventArgs : MsgIRspTxEventArgs
+	public partial class GrpRspEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

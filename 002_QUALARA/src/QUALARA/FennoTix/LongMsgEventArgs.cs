@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a raw payload for a long message. The getter returns the array
 	/// itself, so callers can change its contents.
 	/// </summary>
-	public class LongMsgEventArgs : MsgIRspTxEventArgs
+	public partial class LongMsgEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a raw payload for a long response. The getter hands out the array
 	/// itself, not a copy.
 	/// </summary>
-	public class LongRspEventArgs : MsgIRspTxEventArgs
+	public partial class LongRspEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and MCR info for an event. Both getters throw once these arguments have
 	/// been disposed.
 	/// </summary>
-	public class MCREventArgs : MsgIRspTxEventArgs
+	public partial class MCREventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a 64-bit data value for an incoming message. Both getters throw
 	/// after Dispose.
 	/// </summary>
-	public class MiscDataMsgEventArgs : MsgIRspTxEventArgs
+	public partial class MiscDataMsgEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a 64-bit data value for a response. Both getters throw after
 	/// Dispose, as the base class sets.
 	/// </summary>
-	public class MiscDataRspEventArgs : MsgIRspTxEventArgs
+	public partial class MiscDataRspEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

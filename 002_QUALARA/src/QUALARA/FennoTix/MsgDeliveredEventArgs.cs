@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a delivery result. Result is 0 unless assigned, and both getters
 	/// throw after Dispose.
 	/// </summary>
-	public class MsgDeliveredEventArgs : MsgIRspTxEventArgs
+	public partial class MsgDeliveredEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

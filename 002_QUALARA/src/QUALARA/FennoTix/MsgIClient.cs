@@ -8,7 +8,7 @@ namespace QUALARA.FennoTix
 	/// Implementation class for CCmiClient
 	/// </summary>
 	
-	public class MsgIClient : DorterenClient
+	public partial class MsgIClient : DorterenClient
 	{
 		/// <summary>
 		/// Event handler signature for handling MiscDataMsgEvents

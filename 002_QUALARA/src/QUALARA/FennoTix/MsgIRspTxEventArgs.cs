@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Base for every event that can carry a responder. Disposing it releases the responder, which
 	/// ends any chance to reply.
 	/// </summary>
-	public class MsgIRspTxEventArgs : EventArgs, IDisposable
+	public partial class MsgIRspTxEventArgs : EventArgs, IDisposable
 	{
 		#region VARIABLES
 		protected bool m_Disposed = false;

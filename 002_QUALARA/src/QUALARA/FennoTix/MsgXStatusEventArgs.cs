@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds a message key and a CmiMsgXStatus code. The code keeps its default value unless
 	/// assigned, and both getters throw after Dispose.
 	/// </summary>
-	public class MsgXStatusEventArgs : MsgIRspTxEventArgs
+	public partial class MsgXStatusEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIMessageKey m_MessageKey = null;

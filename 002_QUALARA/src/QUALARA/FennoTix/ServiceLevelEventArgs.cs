@@ -6,7 +6,7 @@ namespace QUALARA.FennoTix
 	/// Holds service level info for an event. The getter throws once these arguments have been
 	/// disposed.
 	/// </summary>
-	public class ServiceLevelEventArgs : MsgIRspTxEventArgs
+	public partial class ServiceLevelEventArgs : MsgIRspTxEventArgs
 	{
 		#region VARIABLES
 		private MsgIServiceLevel m_ServiceLevel = null;
