@@ -23,14 +23,14 @@ internal unsafe class TriClient
     public long? CursorAccount;
 }
 
-internal unsafe class DorterenSystem
+internal unsafe partial class DorterenSystem
 {
     public class Host { public string Name; public bool Ssl; }
     public class Account { public long Id; public string Name, Password, Owner; }
     public class Device { public long Id, Account; public string FirstName, LastName; }
     public class Group { public long ISAddr, Account; public DpiGroupFlag Flags; public string Name; }
     public class Alias { public string Id; public long IdKey; public DpiAliasType Type; }
-    public class ConfigFile { public string Name; public long DataVersion; public TriClient LockedBy; public List<string> Lines = new List<string>(); }
+    public partial class ConfigFile { public string Name; public long DataVersion; public TriClient LockedBy; public List<string> Lines = new List<string>(); }
     public class Module { public long Key; public SsiModState State; public bool PausedFromRunning; }
     public class Inbound { public uint Cookie; public string Kind; public int DevId, EMsn; public string[] Values; public long? Reply; }
 
