@@ -32,7 +32,7 @@ internal unsafe partial class DorterenSystem
     public class Alias { public string Id; public long IdKey; public DpiAliasType Type; }
     public partial class ConfigFile { public string Name; public long DataVersion; public TriClient LockedBy; public List<string> Lines = new List<string>(); }
     public class Module { public long Key; public SsiModState State; public bool PausedFromRunning; }
-    public class Inbound { public uint Cookie; public string Kind; public int DevId, EMsn; public string[] Values; public long? Reply; }
+    public class Inbound { public string Account; public uint Cookie; public string Kind; public int DevId, EMsn; public string[] Values; public long? Reply; }
 
     public readonly List<Host> Hosts = new List<Host>();
     public readonly List<Account> Accounts = new List<Account>();
@@ -63,7 +63,7 @@ internal unsafe partial class DorterenSystem
                 if (s_Current == null)
                 {
                     string path = Environment.GetEnvironmentVariable("FENNOTIX_SYSTEM")
-                        ?? Path.Combine(Path.GetDirectoryName(typeof(DorterenSystem).Assembly.Location), "dorteren.txt");
+                        ?? Path.Combine(Path.GetDirectoryName(new Uri(typeof(DorterenSystem).Assembly.CodeBase).LocalPath), "dorteren.txt");
                     s_Current = new DorterenSystem(File.ReadAllLines(path));
                 }
                 return s_Current;
@@ -101,7 +101,7 @@ internal unsafe partial class DorterenSystem
                     break;
                 case "failback": FailBack = f[1]; break;
                 case "inbound":
-                    Queue.Add(new Inbound { Cookie = uint.Parse(f[1]), Kind = f[2], DevId = int.Parse(f[3]), EMsn = int.Parse(f[4]), Values = f.Skip(5).ToArray() });
+                    Queue.Add(new Inbound { Account = f[1], Cookie = uint.Parse(f[2]), Kind = f[3], DevId = int.Parse(f[4]), EMsn = int.Parse(f[5]), Values = f.Skip(6).ToArray() });
                     break;
                 default: throw new FormatException("Unknown line in the Dorteren system file: " + raw);
             }
@@ -303,7 +303,7 @@ internal unsafe partial class DorterenSystem
     }
 
     /// <summary>
-    /// Hands the queued inbound messages for the client's cookie to its MsgIClient (service level
+    /// Hands the queued inbound messages for the client's account and cookie to its MsgIClient (service level
     /// messages only while enabled). Each carries a transaction that the reply closes.
     /// </summary>
     public void Deliver(TriClient c)
@@ -311,7 +311,7 @@ internal unsafe partial class DorterenSystem
         MsgIClient client = Module1.ClientOf(c.ClientEvent) as MsgIClient;
         if (!c.Connected || client == null)
             return;
-        foreach (Inbound m in Queue.Where(x => x.Cookie == c.Cookie && (c.ServiceLevel || x.Kind != "ServiceLevel")).ToList())
+        foreach (Inbound m in Queue.Where(x => x.Account == c.Account.Name && x.Cookie == c.Cookie && (c.ServiceLevel || x.Kind != "ServiceLevel")).ToList())
         {
             Queue.Remove(m);
             Answered.Add(m);

@@ -27,6 +27,9 @@ global using HandleListEntry = CollectionHeader;
 global using IndexEntry = CollectionHeader;
 using System.Runtime.InteropServices;
 
+// The tests read the replies the system got for its inbound messages.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Qualara.Tests")]
+
 /// <summary>A native handle: a GCHandle of the stand-in object behind it. Nothing reads into it.</summary>
 internal struct ClientHandle { }
 
