@@ -214,6 +214,7 @@ namespace Qualara.Tests.Toolbox
             sorter.colToSortProp = 6;
             Assert.Equal(0, sorter.Compare(a, b));
 
+            sorter.sortTypeProp = SortOrder.Ascending;
             sorter.colToSortProp = 7;
             List<string> shown = Dialogs.Answer(() => Assert.Equal(-1, sorter.Compare(a, b)));
             Assert.Equal(new[] { "Column Sorter Error: This column can not be sorted." }, shown);
@@ -265,14 +266,14 @@ namespace Qualara.Tests.Toolbox
         {
             // Mono keeps HKLM under MONO_REGISTRY_PATH (read at first use) and HKCU under ~/.mono.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "qualara-tests-registry"));
-            CustomRegKey user = new CustomRegKey(@"Software\QualaraTests\Toolbox");
+            CustomRegKey user = new CustomRegKey(@"Software\QualaraTests");
             user.setRegValue("Host", "localhost");
             Assert.Equal("localhost", user.getRegValue("Host"));
             Assert.Null(user.getRegValue("Missing"));
-            CustomRegKey userParent = new CustomRegKey(@"Software\QualaraTests");
-            Assert.Contains("Toolbox", userParent.getRegSubKeyNames());
-            userParent.deleteRegSubKeyTree("Toolbox");
-            Assert.DoesNotContain("Toolbox", userParent.getRegSubKeyNames());
+            CustomRegKey software = new CustomRegKey("Software");
+            Assert.Contains("QualaraTests", software.getRegSubKeyNames(), StringComparer.OrdinalIgnoreCase);
+            software.deleteRegSubKeyTree("QualaraTests");
+            Assert.DoesNotContain("QualaraTests", software.getRegSubKeyNames(), StringComparer.OrdinalIgnoreCase);
 
             CustomLocMachineRegKey machine = new CustomLocMachineRegKey(@"Software\QualaraTests\Toolbox");
             machine.setRegValue("Host", "127.0.0.1");
