@@ -8,7 +8,7 @@ dotnet build Qualara.slnx -nologo -v q -clp:ErrorsOnly
 export MONO_IOMAP=all
 out=$(mktemp)
 xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
-    tests/bin/Debug/net48/Qualara.Tests.dll -noappdomain 2>&1 | tee "$out" || true
+    tests/bin/Debug/net48/Qualara.Tests.dll 2>&1 | tee "$out" || true
 line=$(grep -Eo 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+' "$out" | tail -1)
 read -r total errors failed skipped <<<"$(echo "$line" | tr -dc '0-9 ' | tr -s ' ')"
 total=${total:-0}; failed=$(( ${failed:-1} + ${errors:-0} ))
