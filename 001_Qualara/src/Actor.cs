@@ -11,6 +11,11 @@ namespace Qualara
         private object m_Lock = new object();
         private volatile bool m_Stop;
 
+        private class WakeMessage : messageQ.IMessage
+        {
+            public void Execute() { }
+        }
+
         public Actor(string Name)
         {
             m_Stop = false;
@@ -43,6 +48,9 @@ namespace Qualara
                 if (m_StartCount == 0)
                 {
                     m_Stop = true;
+                    // The thread may be waiting on an empty queue; an empty message wakes it to
+                    // see m_Stop.
+                    m_Q.AddQ(new WakeMessage());
                 }
             }
         }

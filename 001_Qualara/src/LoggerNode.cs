@@ -13,10 +13,9 @@ namespace Qualara
         private string m_ID;
         private ILogger m_Logger;
         /// <summary>
-        /// Capacity and maximum are both 128 characters, so an Append that would grow the line past
-        /// 128 throws instead of growing the buffer.
+        /// Starts at 128 characters and grows, so a long line such as an exception's text fits.
         /// </summary>
-        private StringBuilder m_String = new StringBuilder(128, 128);
+        private StringBuilder m_String = new StringBuilder(128);
         private int m_EmptyLen;
         public LoggerNode(ILogger Logger, string ID)
         {

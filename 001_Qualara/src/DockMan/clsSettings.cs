@@ -41,6 +41,7 @@ namespace DockMan
         public bool AllowPrinting = false;
         public bool SerialPrinting = false;
         public string PrinterName = "";
+        public string UrlForUpdates = "http://updates.example/";
 
         public clsSettings()
     	{
@@ -79,6 +80,7 @@ namespace DockMan
                 AllowPrinting = Properties.Settings.Default.AllowPrinting;
                 SerialPrinting = Properties.Settings.Default.SerialPrinting;
                 PrinterName = Properties.Settings.Default.PrinterName;
+                UrlForUpdates = Properties.Settings.Default.UrlForUpdates;
             }
             catch (Exception)
             {
@@ -113,6 +115,7 @@ namespace DockMan
                 Properties.Settings.Default.AllowPrinting = AllowPrinting;
                 Properties.Settings.Default.SerialPrinting = SerialPrinting;
                 Properties.Settings.Default.PrinterName = PrinterName;
+                Properties.Settings.Default.UrlForUpdates = UrlForUpdates;
 
                 // Nothing is persisted until this call, so all assignments above must come before
                 // it.

@@ -264,5 +264,17 @@ namespace DockMan.Properties {
                 this["SerialPrinting"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://updates.example/")]
+        public string UrlForUpdates {
+            get {
+                return ((string)(this["UrlForUpdates"]));
+            }
+            set {
+                this["UrlForUpdates"] = value;
+            }
+        }
     }
 }
