@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build Qualara.slnx -nologo -v q -clp:ErrorsOnly
+gcc -shared -fPIC -o 001_Qualara/bin/Debug/net48/libuser32.so stubs/user32/user32.c
 [ "${1:-}" = test ] || exit 0
 export MONO_IOMAP=all
 out=$(mktemp)
