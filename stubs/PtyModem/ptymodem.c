@@ -1,9 +1,10 @@
 /* Stand-in for the modem lines of a dock's serial port (LD_PRELOAD shim).
  * Mono's SerialPort reads and sets the modem lines with TIOCMGET/TIOCMSET/TIOCMBIS/TIOCMBIC,
  * which a pty does not answer. On a pty slave this shim answers them instead: DTR and RTS
- * are kept per descriptor as set, and DSR (pager docked) is on while the pty's master end
- * (the pager stand-in) is open. Once the master end is closed the port is gone: TIOCMGET
- * fails with EIO, as on a dock that was unplugged.
+ * are kept per descriptor as set, and DSR (pager docked) is on while the pty's window size
+ * has a non-zero row count, which the pager stand-in sets on its master end while docked.
+ * Once the master end is closed the port is gone: these calls fail with EIO, as on a dock
+ * that was unplugged.
  * Build: gcc -shared -fPIC -O2 -o stubs/PtyModem/libptymodem.so stubs/PtyModem/ptymodem.c -ldl
  */
 #define _GNU_SOURCE
@@ -36,6 +37,7 @@ int ioctl(int fd, unsigned long req, ...)
 	va_list ap;
 	void *arg;
 	int *bits;
+	struct winsize ws;
 
 	va_start(ap, req);
 	arg = va_arg(ap, void *);
@@ -50,7 +52,11 @@ int ioctl(int fd, unsigned long req, ...)
 	}
 	bits = arg;
 	switch (req) {
-	case TIOCMGET: *bits = (lines[fd] & (TIOCM_DTR | TIOCM_RTS)) | TIOCM_DSR; break;
+	case TIOCMGET:
+		if (real_ioctl(fd, TIOCGWINSZ, &ws) != 0)
+			return -1;
+		*bits = (lines[fd] & (TIOCM_DTR | TIOCM_RTS)) | (ws.ws_row ? TIOCM_DSR : 0);
+		break;
 	case TIOCMSET: lines[fd] = *bits; break;
 	case TIOCMBIS: lines[fd] |= *bits; break;
 	case TIOCMBIC: lines[fd] &= ~*bits; break;
