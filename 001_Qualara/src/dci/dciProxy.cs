@@ -69,6 +69,13 @@ namespace Qualara.dci
         private System.Timers.Timer m_PortTimer;
 
         /// <summary>
+        /// The timer for polling received chars and DSR, which Mono's SerialPort never raises as
+        /// DataReceived and PinChanged events
+        /// </summary>
+        private System.Timers.Timer m_PollTimer;
+        private volatile bool m_RxQueued;
+
+        /// <summary>
         /// Tracks whether the dciProxy object has been disposed.
         /// </summary>
         private bool m_Disposed;
@@ -256,6 +263,10 @@ namespace Qualara.dci
 			m_PortTimer.Stop();
             m_PortTimer.AutoReset = true;
             m_PortTimer.Elapsed += new System.Timers.ElapsedEventHandler(dciPort_Timeout);
+
+            m_PollTimer = new System.Timers.Timer(5);
+            m_PollTimer.AutoReset = true;
+            m_PollTimer.Elapsed += new System.Timers.ElapsedEventHandler(dciPort_Poll);
    
             m_TranQ = new Queue<dciTran>(10);
 
@@ -307,6 +318,11 @@ namespace Qualara.dci
                 {
                     m_PortTimer.Dispose();
                     m_PortTimer = null;
+                }
+                if (m_PollTimer != null)
+                {
+                    m_PollTimer.Dispose();
+                    m_PollTimer = null;
                 }
 
                 if (m_PresenceTimer != null)
@@ -399,6 +415,7 @@ namespace Qualara.dci
                 {}
 
                 m_PortTimer.Stop();
+                m_PollTimer.Stop();
                 m_PresenceTimer.Stop();
                 m_TranTimer.Stop();
 
@@ -429,6 +446,7 @@ namespace Qualara.dci
                     m_Presence = m_Port.DsrHolding == true;
                     m_RxPacket = new dciPacket(4352);
                     m_PortTimer.Start();
+                    m_PollTimer.Start();
                     SetConnectState(m_Presence ? ConnectStateType.OpenConnected : ConnectStateType.OpenDisconnected);
                 }
                 catch
@@ -646,6 +664,28 @@ namespace Qualara.dci
             m_Actor.AddQ(new Message(this, e));
         }
 
+        private void dciPort_Poll(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            bool dsr;
+            try
+            {
+                dsr = m_Port.DsrHolding;
+                if (!m_RxQueued && m_Port.BytesToRead > 0)
+                {
+                    m_RxQueued = true;
+                    m_Actor.AddQ(new Message(this, Message.ActionType.RxChars));
+                }
+            }
+            catch
+            {
+                dsr = false;
+            }
+            if (dsr != m_Presence)
+            {
+                m_Actor.AddQ(new Message(this, Message.ActionType.PresenceTimeout));
+            }
+        }
+
         //! Serial Port Rx Chars Event
         /*! Place the inbound character stream through the Packet Decoder.
          *  When a Packet is completed send it to the running transaction queue.
@@ -654,6 +694,7 @@ namespace Qualara.dci
          */
         private void RxChars_Impl()
         {
+            m_RxQueued = false;
             // Input that arrives while the proxy is not connected is thrown away, so partial
             // packets do not carry over into a new connection.
             if (m_ConnectState != ConnectStateType.OpenConnected)

@@ -6,3 +6,4 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
 [assembly: InternalsVisibleTo("Qualara.Tests")]
+[assembly: InternalsVisibleTo("PagerSim")]
