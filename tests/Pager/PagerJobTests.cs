@@ -141,8 +141,11 @@ namespace Qualara.Tests.Pager
 
         public void Dispose()
         {
+            // As DockService.Stop: the device set stops its handlers, then the actor ends.
             if (m_Set != null)
                 m_Set.Stop();
+            for (int i = 0; m_Actor != null && m_Actor.Running() && i < 20; i++)
+                Thread.Sleep(50);
             if (m_Pager != null)
                 m_Pager.Dispose();
             Directory.Delete(m_Dir, true);
@@ -240,6 +243,7 @@ namespace Qualara.Tests.Pager
         {
             Run("esn=PGR0001", "boot=" + NewBoot.ToString("X"), "app=" + NewApp.ToString("X"));
             Finished(true);
+            Thread.Sleep(1000);
             m_Pager.Dispose();
             Assert.True(m_Monitor.WaitFor("Removed", 10000));
         }

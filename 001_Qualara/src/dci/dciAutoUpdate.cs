@@ -1690,6 +1690,7 @@ namespace Qualara.dci
                     // Each read returns at most 65535 bytes. The monitor's NVLogUpdate answer
                     // decides whether to read again or stop.
                     NewState(auStateType.SendingNVLog);
+                    m_NVLogOffsetPos += (uint)Pdu.Data.Value.Count;
                     Console.WriteLine("NVLOG=" + Pdu.Data.Value.Count + " Bytes");
                     m_Monitor.DevSendNVLog(this, dciSession, m_DevEsn, Pdu.Data.Value);
                     Console.WriteLine("NVLOG=" + Pdu.Data.Value.Count + " Bytes");
@@ -2300,6 +2301,7 @@ namespace Qualara.dci
                 if (dciSession == this.dciSession && m_State == auStateType.Checking)
                 {
                     NewState(auStateType.ReadingNVLog);
+                    m_NVLogOffsetPos = 0;
                     dciPdu_ReqReadData ReadPdu = new dciPdu_ReqReadData();
                     ReadPdu.File = 0x4002;
                     ReadPdu.Offset = 0;
@@ -2316,7 +2318,7 @@ namespace Qualara.dci
         }
 
         /// <summary>
-        /// On success, the log is read again from offset 0. The cycle ends when the read fails with
+        /// On success, the log is read on from where the last read ended. The cycle ends when the read fails with
         /// EndofFile, which leads to the erase. If the monitor reports failure, the device still
         /// finishes with success, and the log is not erased.
         /// </summary>
@@ -2331,7 +2333,7 @@ namespace Qualara.dci
                         NewState(auStateType.ReadingNVLog);
                         dciPdu_ReqReadData ReadPdu = new dciPdu_ReqReadData();
                         ReadPdu.File = 0x4002;
-                        ReadPdu.Offset = 0;
+                        ReadPdu.Offset = m_NVLogOffsetPos;
                         ReadPdu.Length = 65535;
                         ReadPdu.Session = dciSession;
                         auTranReadData ReadTran = new auTranReadData(this, ReadPdu);
