@@ -7,3 +7,4 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyFileVersion("1.0.0.0")]
 [assembly: InternalsVisibleTo("Qualara.Tests")]
 [assembly: InternalsVisibleTo("PagerSim")]
+[assembly: InternalsVisibleTo("DockServer")]
