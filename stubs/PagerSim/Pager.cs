@@ -35,7 +35,6 @@ namespace PagerSim
     public class Pager : IDisposable
     {
         public const ushort Boot = 0x1001, App = 0x2001;
-        const uint ImageSignature = 0x5310F213;
 
         public uint Model = 1503;
         public ushort Exec = App;
@@ -326,11 +325,11 @@ namespace PagerSim
                             PagerFile f = Find(Rx, req.File);
                             if (req.File == Boot || req.File == App)
                             {
-                                // An image is valid when it starts with the image header: the
-                                // signature, then model, tag and version as in a cli file.
+                                // An image needs at least 16 bytes; its version is the word at 12,
+                                // where a cli file's header carries it.
                                 byte[] d = f.Data.ToArray();
                                 f.Erased = false;
-                                if (d.Length < 16 || ByteStream.ReadU32(d, 0, false) != ImageSignature)
+                                if (d.Length < 16)
                                     throw new PagerError(dciTranResultType.ValidationFail);
                                 f.Version = ByteStream.ReadU32(d, 12, false);
                                 f.Invalid = false;

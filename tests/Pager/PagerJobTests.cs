@@ -16,6 +16,7 @@ namespace Qualara.Tests.Pager
     /// the FTDI stand-in, the dciAutoUpdate factory, one shared actor. Needs the PtyModem shim in
     /// LD_PRELOAD.
     /// </summary>
+    [Collection("QUALARA_DOCKS")]
     public class PagerJobTests : IDisposable
     {
         const uint NewBoot = 0x10100F00, NewApp = 0x01000200;
