@@ -17,6 +17,7 @@ namespace Qualara.Tests.DockMan
 {
     // Settings and the firmware cache live under the user's folders: these tests point them at a
     // temporary folder before anything reads them.
+    [Collection("QUALARA_DOCKS")]
     public class DockManTests : IDisposable
     {
         static readonly string Root = Path.Combine(Path.GetTempPath(), "dockman-tests-" + Process.GetCurrentProcess().Id);
