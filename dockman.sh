@@ -4,7 +4,8 @@
 # http://127.0.0.1:47002/ and one dock holding a pager stand-in. The run keeps its state in
 # $DOCKMAN_RUN (default /tmp/dockman-run): the server's data, the pager's port, and DockMan's own
 # settings, which point at those stand-ins the first time. The pager's state is $PAGER (PagerSim
-# key=value words; PAGER=none leaves the dock out). Arguments go to DockMan (-s). Under xvfb-run
+# key=value words; PAGER=none leaves the dock out); "echo undock > $DOCKMAN_RUN/pager" takes it out
+# of the dock and "echo dock" puts it back. Arguments go to DockMan (-s). Under xvfb-run
 # where there is no display.
 set -euo pipefail
 cd "$(dirname "$0")"
@@ -23,8 +24,10 @@ python3 -m http.server 47002 --bind 127.0.0.1 --directory stubs/UpdateSite >/dev
 : > "$RUN/docks"
 if [ "${PAGER:-}" != none ]; then
     echo "DOCK0001,M1503 Basic Dock,$RUN/dock1" > "$RUN/docks"
+    rm -f "$RUN/pager"; mkfifo "$RUN/pager"
+    sleep infinity > "$RUN/pager" & pids+=($!)
     # shellcheck disable=SC2086
-    sleep infinity | mono stubs/PagerSim/bin/Debug/net48/PagerSim.exe "$RUN/dock1" ${PAGER:-esn=M1503PGR0000001 app=1} & pids+=($!)
+    mono stubs/PagerSim/bin/Debug/net48/PagerSim.exe "$RUN/dock1" ${PAGER:-esn=M1503PGR0000001 app=1} < "$RUN/pager" & pids+=($!)
 fi
 # Mono keeps user settings under $XDG_DATA_HOME/<company>/<exe>_Url_<sha1 of the exe's URL>.
 cfg=$RUN/data/DockMan/DockMan.exe_Url_$(printf 'file://%s' "$BIN/DockMan.exe" | sha1sum | cut -c1-40)
