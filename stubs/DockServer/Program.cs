@@ -9,7 +9,7 @@
 //                         requested label is the current one
 //   proginfo.txt          programming info, one ESN a line: Esn PAddr Hix Freq Spid Password Key
 //   esn.txt               ESN records kept by the server, one event a line: Esn created|programmed|updated ...
-//   nvlog/                uploaded NV logs, <Esn>_<time>.bin
+//   nvlog/                uploaded NV logs, <Esn>.bin (each upload appended)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -172,7 +172,7 @@ namespace DockServerStandIn
                         break;
                     Esn = Esn.Trim('\0', ' ');
                     Directory.CreateDirectory(Path.Combine(m_Folder, "nvlog"));
-                    using (FileStream f = System.IO.File.Create(Path.Combine(m_Folder, "nvlog", Esn + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bin")))
+                    using (FileStream f = new FileStream(Path.Combine(m_Folder, "nvlog", Esn + ".bin"), FileMode.Append))
                         f.Write(Log.Array, Log.Offset, Log.Count);
                     Record(Esn, "nvlog " + Log.Count);
                     return Result(PacketResult.Success);
