@@ -258,6 +258,12 @@ namespace Qualara.Tests.DockMan
             LoggerNode Node = new LoggerNode(Logger, "DockClient");
             Node.Append(new string('x', 500));
             Node.Flush(EventLogEntryType.Error);
+            // The whole line reaches the day's log file.
+            string Text = "";
+            foreach (string Log in Directory.GetFiles(Path.Combine(Root, "log", "Test", "Log"), "Log-*.txt"))
+                using (StreamReader r = new StreamReader(new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    Text += r.ReadToEnd();
+            Assert.Contains("ERROR      DockClient " + new string('x', 500) + Environment.NewLine, Text);
         }
     }
 }

@@ -200,7 +200,7 @@ namespace Qualara.Tests.Pager
         }
 
         [Fact]
-        public void ProgrammingInfoWrittenWithAndWithoutSettingsFile()
+        public void ProgrammingInfoWrittenWithoutSettingsFile()
         {
             m_Monitor.Program = true;
             Run("esn=PGR0001", "boot=" + NewBoot.ToString("X"), "app=" + NewApp.ToString("X"));
@@ -267,10 +267,17 @@ namespace Qualara.Tests.Pager
         public void PagerRemovedMidUpdate()
         {
             Run("esn=PGR0001", "boot=" + NewBoot.ToString("X"));
-            Assert.True(m_Monitor.WaitFor("Status writing application", 30000), string.Join("\n", m_Monitor.Calls));
+            // The locks keep the calls still while they are read (WaitFor lets them in meanwhile).
+            lock (m_Monitor.Calls)
+                Assert.True(m_Monitor.WaitFor("Status writing application", 30000), string.Join("\n", m_Monitor.Calls));
             m_Pager.Dock(false);
-            Assert.True(m_Monitor.WaitFor("Status empty", 5000), string.Join("\n", m_Monitor.Calls));
-            Assert.DoesNotContain(m_Monitor.Calls, c => c.StartsWith("Finished"));
+            // A write in flight at that moment is answered Break and may still finish the update
+            // as failed; either way it never finishes as done.
+            lock (m_Monitor.Calls)
+            {
+                Assert.True(m_Monitor.WaitFor("Status empty", 5000), string.Join("\n", m_Monitor.Calls));
+                Assert.DoesNotContain("Finished True", m_Monitor.Calls);
+            }
         }
     }
 }
