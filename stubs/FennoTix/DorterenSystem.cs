@@ -203,7 +203,7 @@ internal unsafe partial class DorterenSystem
     {
         if (!c.Connected)
             return NoConnection;
-        ConfigFile file = Files.Find(f => f.Name == DevConfig);
+        ConfigFile file = Files.Find(f => string.Equals(f.Name, DevConfig, StringComparison.OrdinalIgnoreCase));
         if (file == null)
             return (long)SsiErrorCode.FileNotFound;
         if (file.LockedBy != null && file.LockedBy != c)

@@ -115,6 +115,8 @@ namespace Qualara.Tests.Toolbox
             Assert.Equal(12, ft.minWriteGroup);
             ft.updateFile(true);
 
+            // Asked for again by its name as given (it is stored lower-cased), the file is found, not made anew.
+            ft.setNewFile("Toolbox-Created.cfg", true);
             CfgFile stored = client.GetFile("toolbox-created.cfg", false);
             Assert.Equal(2, stored.DataVersion);
             Assert.Equal(1, stored.License);
