@@ -199,11 +199,14 @@ internal unsafe partial class DorterenSystem
         return 0;
     }
 
+    /// <summary>The config file of that name in any letter case, or null.</summary>
+    public ConfigFile FindFile(string name) { return Files.Find(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase)); }
+
     public long LockDevConfig(TriClient c)
     {
         if (!c.Connected)
             return NoConnection;
-        ConfigFile file = Files.Find(f => string.Equals(f.Name, DevConfig, StringComparison.OrdinalIgnoreCase));
+        ConfigFile file = FindFile(DevConfig);
         if (file == null)
             return (long)SsiErrorCode.FileNotFound;
         if (file.LockedBy != null && file.LockedBy != c)

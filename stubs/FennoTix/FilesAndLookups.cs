@@ -65,7 +65,7 @@ internal unsafe partial class DorterenSystem
     {
         if (!c.Connected)
             return NoConnection;
-        ConfigFile file = Files.Find(f => string.Equals(f.Name, cfg.Name, StringComparison.OrdinalIgnoreCase));
+        ConfigFile file = FindFile(cfg.Name);
         if (file == null)
             return (long)SsiErrorCode.FileNotFound;
         if (lockFile && file.LockedBy != null && file.LockedBy != c)
@@ -92,7 +92,7 @@ internal unsafe partial class DorterenSystem
     {
         if (!c.Connected)
             return NoConnection;
-        ConfigFile file = Files.Find(f => string.Equals(f.Name, cfg.Name, StringComparison.OrdinalIgnoreCase));
+        ConfigFile file = FindFile(cfg.Name);
         SsiFileAction action = SsiFileAction.FileMod;
         if (file == null)
         {
