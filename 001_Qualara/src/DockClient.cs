@@ -478,7 +478,8 @@ namespace Qualara
                 m_Logger.Append(e.ToString( ));
                 m_Logger.Flush(System.Diagnostics.EventLogEntryType.Error);
                 
-                m_ConnectState = ConnectStateType.Broken;
+                m_ClientSocket.Close( );
+                m_ConnectState = ConnectStateType.Disconnected;
                 m_Monitor.UpdateConnection(false, "Broken");
                 }
             }
@@ -611,11 +612,20 @@ namespace Qualara
             try
                 {
                 NumBytesRead = m_ClientSocket.EndReceive(ar);
+                if( NumBytesRead == 0 )
+                    throw new SocketException( );
                 }
             catch( Exception )
                 {
                 m_Logger.Append("Received failed.");
                 m_Logger.Flush(System.Diagnostics.EventLogEntryType.Information);
+                if( m_CurTran != null )
+                    {
+                    m_CurTran.HandleBreak( );
+                    m_CurTran = null;
+                    m_CurTxPacket = null;
+                    }
+                m_TransactionState = TransactionStateType.Idle;
                 m_CurRxPacket = null;
                 Disconnect( );
                 CheckQ( );

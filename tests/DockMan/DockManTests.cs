@@ -175,6 +175,47 @@ namespace Qualara.Tests.DockMan
             Client.Stop();
         }
 
+        class Asker : ICliPullClient
+        {
+            public ConcurrentQueue<uint> Versions = new ConcurrentQueue<uint>();
+            public void Response(uint Model, cliFile.ImageTagType ImageTag, uint Version) { Versions.Enqueue(Version); }
+            public void Response(cliFile File) { }
+            public void Response(DevProgrammingInfo ProgInfo) { }
+            public void Response(PacketResult Result) { }
+        }
+
+        [Fact]
+        public void ServerClosingMidRequestDropsItAndTheNextOneIsServed()
+        {
+            TcpListener Listener = new TcpListener(IPAddress.Loopback, 0);
+            Listener.Start();
+            Task Serve = Task.Run(() =>
+            {
+                // The first connection closes once the request is in, with no answer; the second
+                // answers a version.
+                using (Socket First = Listener.AcceptSocket())
+                    First.Receive(new byte[4096]);
+                using (Socket Second = Listener.AcceptSocket())
+                {
+                    Second.Receive(new byte[4096]);
+                    Second.Send(Packet.Encode_RspFirmwareVersion(0x01000200).StartTransmit());
+                    Thread.Sleep(1000);
+                }
+            });
+            Monitor Mon = new Monitor();
+            Actor Actor = new Actor("test");
+            DockClient Client = new DockClient(Actor, Mon, new TextLogger(Path.Combine(Root, "log"), "Test"), "127.0.0.1", ((IPEndPoint)Listener.LocalEndpoint).Port);
+            Client.Start();
+            Asker Dropped = new Asker(), Served = new Asker();
+            ((ICliPullServer)Client).RequestVersion(Dropped, 1503, cliFile.ImageTagType.Prog, "release");
+            ((ICliPullServer)Client).RequestVersion(Served, 1503, cliFile.ImageTagType.Boot, "release");
+            WaitFor(() => Served.Versions.Contains(0x01000200u), "second request answered");
+            Assert.Empty(Dropped.Versions);
+            Client.Stop();
+            Serve.Wait();
+            Listener.Stop();
+        }
+
         [Fact]
         public void SettingsSurviveASave()
         {
