@@ -170,7 +170,6 @@ namespace DockServerStandIn
                 case PacketCode.ReqUploadNVLog:
                     if (!Packet.Decode_ReqUploadNVLog(Rx, out Esn, out Log))
                         break;
-                    Esn = Esn.Trim('\0', ' ');
                     Directory.CreateDirectory(Path.Combine(m_Folder, "nvlog"));
                     using (FileStream f = new FileStream(Path.Combine(m_Folder, "nvlog", Esn + ".bin"), FileMode.Append))
                         f.Write(Log.Array, Log.Offset, Log.Count);

@@ -109,7 +109,7 @@ namespace Qualara.Tests.Core
             Assert.True(Packet.Decode_ReqMarkAsProgrammed(Carry(Packet.Encode_ReqMarkAsProgrammed(Esn)), out E)); Assert.Equal(Esn, E);
             ArraySegment<byte> Log;
             Assert.True(Packet.Decode_ReqUploadNVLog(Carry(Packet.Encode_ReqUploadNVLog(Esn, new ArraySegment<byte>(new byte[] { 9, 8, 7 }))), out E, out Log));
-            Assert.Equal(Esn, E.TrimEnd('\0'));
+            Assert.Equal(Esn, E);
             Assert.Equal(new byte[] { 9, 8, 7 }, Log);
 
             Assert.True(Packet.Decode_RspFirmwareVersion(Carry(Packet.Encode_RspFirmwareVersion(0x1020007F)), out Version)); Assert.Equal(0x1020007Fu, Version);

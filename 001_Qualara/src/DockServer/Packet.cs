@@ -269,10 +269,10 @@ namespace Qualara.DockServer
                 NVLog           = default(ArraySegment<byte>);
                 return false;
             }
-            // Trim removes whitespace only; zero padding from the encoder stays in the returned
-            // string.
+            // Zero padding from the encoder and surrounding whitespace are removed from the
+            // returned string.
             string ond = m_ASCII.GetString(Payload, 0, 16);
-            Esn = ond.Trim();
+            Esn = ond.Trim('\0').Trim();
             // The log segment points into the received payload rather than a copy, so it shares
             // that array.
             NVLog = new ArraySegment<byte>(Packet.Payload, 16, Payload.Length - 16);
