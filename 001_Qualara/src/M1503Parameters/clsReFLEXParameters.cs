@@ -350,7 +350,7 @@ namespace Qualara.M1503Parameters
                 {
                     ByteStream.Write(BytesToWrite, offset, (uint)AddrList[i].addr, false); offset += 4;
 
-                    if (AddrList[i].flag != AddrFlags.None)
+                    if ((AddrList[i].flag & AddrFlags.RspEnabled) != 0)
                         tmp16 |= (UInt16)(1 << i);
                 }
                 else
