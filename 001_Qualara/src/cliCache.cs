@@ -476,7 +476,14 @@ namespace Qualara
                 foreach (FirmwareType ft in m_List)
                 {
                     ft.Purge();
-                    Repository.RequestVersion(Cache, ft.Model, ft.ImageTag, m_Label);
+                    if (Repository != null)
+                    {
+                        Repository.RequestVersion(Cache, ft.Model, ft.ImageTag, m_Label);
+                    }
+                    else
+                    {
+                        ft.State = FirmwareType.StateType.Fail;
+                    }
                 }
             }
         }
