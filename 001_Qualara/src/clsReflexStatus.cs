@@ -254,6 +254,7 @@ namespace Qualara
             {
                 DrawFrameAction((uint)i, 0x11);
                 DrawFrameStatus((uint)i, 0);
+                m_FrameAction_Work[i] = m_FrameAction_Disp[i] = 0x11;
             }
 
             /* Delete image */
@@ -273,7 +274,7 @@ namespace Qualara
 
             for (int i=0; i!=m_Icons.Length; i++)
             {
-                m_Icons[i].Dispose();
+                m_Icons[i]?.Dispose();
                 m_Icons[i] = null;
             }       
         }

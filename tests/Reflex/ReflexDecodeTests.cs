@@ -76,7 +76,7 @@ namespace Qualara.Tests.Reflex
             status[8] |= 2;
             foreach (int i in new[] { 10, 11, 74, 75 }) status[i] |= 4;
             byte[] action = new byte[128];
-            for (int i = 0; i < 5; i++) action[i] = 0x11;
+            for (int i = 0; i < 128; i++) action[i] = 0x11;  // every frame starts drawn as 0x11
             action[5] = 3;
 
             Assert.Equal(status, Drawn(st, "m_FrameStatus_Disp"));
