@@ -1926,6 +1926,7 @@ namespace Qualara.dci
                         if (m_fiCurBoot.Version < m_MapBootFiles[m_Model].Version && !m_SkipBootloader)
                         {
                             dciPdu_ReqEraseFile ErasePdu = new dciPdu_ReqEraseFile();
+                            m_CurFile = m_MapBootFiles[m_Model];
                             ErasePdu.File = 0x1001;
                             m_FileID = 0x1001;
                             auTranEraseFile Tran = new auTranEraseFile(this, ErasePdu);
