@@ -545,6 +545,7 @@ namespace Qualara.dci
                     m_CurTran.Respond(dciTranResultType.Timeout);
                     m_CurTran = null;
                     m_TxPacket = null;
+                    CheckQ();
                 }
                 else
                 {
