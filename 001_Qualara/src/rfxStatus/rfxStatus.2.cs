@@ -14,13 +14,13 @@ namespace Qualara.rfxStatus
     };
 
     /// <summary>
-    /// The fields are private and there is no constructor, so outside this struct they keep their
-    /// default zero values.
+    /// The fields are private and are supplied through the constructor.
     /// </summary>
     public struct GSLEntry
     {
         uint Freq;
         uint flx_sf;
+        public GSLEntry(uint Freq, uint flx_sf) { this.Freq = Freq; this.flx_sf = flx_sf; }
     };
 
     public struct LSLEntry
@@ -28,6 +28,7 @@ namespace Qualara.rfxStatus
         uint Freq;
         uint flx_sf;
         uint flx_sc;
+        public LSLEntry(uint Freq, uint flx_sf, uint flx_sc) { this.Freq = Freq; this.flx_sf = flx_sf; this.flx_sc = flx_sc; }
     };
 
     public struct FChannel
@@ -36,12 +37,14 @@ namespace Qualara.rfxStatus
         bool Control;
         uint flx_sf;
         uint flx_sc;
+        public FChannel(uint Freq, bool Control, uint flx_sf, uint flx_sc) { this.Freq = Freq; this.Control = Control; this.flx_sf = flx_sf; this.flx_sc = flx_sc; }
     };
 
     public struct RChannel
     {
         uint Freq;
         uint flx_ab;
+        public RChannel(uint Freq, uint flx_ab) { this.Freq = Freq; this.flx_ab = flx_ab; }
     };
 
     public interface IHandler
