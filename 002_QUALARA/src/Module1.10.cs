@@ -761,10 +761,11 @@ internal partial class Module1
 		else
 		{
 			*minute = (byte)(*minute + (int)AdjMin);
-			// When the minute field reaches 59 or more, one hour is added, but the minute field
-			// itself is not reduced.
-			if (*minute >= 59)
+			// When the minute field reaches 60 or more, one hour is added and the minute field
+			// is reduced by 60.
+			if (*minute >= 60)
 			{
+				*minute = (byte)(*minute - 60);
 				qpi(time, 1u);
 			}
 		}
