@@ -1002,7 +1002,7 @@ internal partial class Module1
     
     internal static unsafe std.TreeSet.iterator* AdvanceIteratorStep(std.TreeSet.iterator* a)
     {
-        scm((std.TreeSet.const_iterator*)a);
+        scn((std.TreeSet.const_iterator*)a);
         std.TreeSet.iterator* c = a;
         return c;
     }
