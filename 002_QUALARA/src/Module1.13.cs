@@ -800,14 +800,19 @@ partial class Module1
 	}
 
 	/// <summary>
-	/// The old target is overwritten without a release; only the new target gains a reference.
+	/// The new target gains a reference before the old target is released, so self-assignment is safe.
 	/// </summary>
 	internal static unsafe BufferHandle* AssignBufferHandle(BufferHandle* a, BufferHandle* P)
 	{
+		int old = *(int *)a;
 		*(int *)a = *(int *)P;
 		if (*(int *)a != 0)
 		{
 			AddServiceRef((CTriService *)*(int *)a);
+		}
+		if (old != 0)
+		{
+			ReleaseServiceRef((CTriService *)old);
 		}
 		return a;
 	}
@@ -935,11 +940,11 @@ partial class Module1
 	}
 
 	/// <summary>
-	/// Teardown runs on the whole object, while the pool part sits at offset 172.
+	/// Teardown runs on the pooled part at offset 172, the same part returned to the pool.
 	/// </summary>
 	internal static unsafe void ReturnToPool(CTriPortService* a)
 	{
-		tff(a);
+		tff((CTriPortService *)((byte *)a + 172));
 		ppi((CSgfPoolObj *)((byte *)a + 172));
 	}
 
