@@ -842,17 +842,17 @@ internal partial class Module1
     }
 
     internal static unsafe void CmiServiceLevelToXdr(CmiServiceLevel* level) {
-        SgfByteSwapSC((uint)(*(int*)level));
-        SgfByteSwapSC(*(ushort*)((byte*)level + 5));
-        SgfByteSwapSC(*(ushort*)((byte*)level + 7));
-        SgfByteSwapSC((uint)(*(int*)((byte*)level + 9)));
+        SgfByteSwap((uint*)level);
+        SgfByteSwap((ushort*)((byte*)level + 5));
+        SgfByteSwap((ushort*)((byte*)level + 7));
+        SgfByteSwap((uint*)((byte*)level + 9));
     }
 
     internal static unsafe void CmiServiceLevelFromXdr(CmiServiceLevel* level) {
-        SgfByteSwapSC((uint)(*(int*)level));
-        SgfByteSwapSC(*(ushort*)((byte*)level + 5));
-        SgfByteSwapSC(*(ushort*)((byte*)level + 7));
-        SgfByteSwapSC((uint)(*(int*)((byte*)level + 9)));
+        SgfByteSwap((uint*)level);
+        SgfByteSwap((ushort*)((byte*)level + 5));
+        SgfByteSwap((ushort*)((byte*)level + 7));
+        SgfByteSwap((uint*)((byte*)level + 9));
     }
 
     internal static unsafe uint GetPduImageValueSize(SgfPduImage_1Value* image) {
