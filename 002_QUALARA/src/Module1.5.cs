@@ -1004,13 +1004,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The result depends only on whether FillMemory returns non-null for the first Len bytes of
-    /// the string.
+    /// Returns true when one of the first Len bytes of the string is zero.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool SgfHasZTerm(sbyte* StringP, uint Len)
     {
-        return FillMemory((void*)StringP, 0, Len) != null;
+        return memchr((void*)StringP, 0, Len) != null;
     }
 
     /// <summary>
@@ -1054,7 +1053,7 @@ internal partial class Module1
         {
             return false;
         }
-        if (FillMemory((void*)((byte*)plan + 8), 0, 24u) == null)
+        if (!SgfHasZTerm((sbyte*)((byte*)plan + 8), 24u))
         {
             return false;
         }
@@ -1091,7 +1090,7 @@ internal partial class Module1
         {
             return false;
         }
-        if (FillMemory((void*)((byte*)region + 8), 0, 24u) == null)
+        if (!SgfHasZTerm((sbyte*)((byte*)region + 8), 24u))
         {
             return false;
         }
@@ -1120,7 +1119,7 @@ internal partial class Module1
         {
             return false;
         }
-        if (FillMemory((void*)((byte*)hix + 8), 0, 24u) == null)
+        if (!SgfHasZTerm((sbyte*)((byte*)hix + 8), 24u))
         {
             return false;
         }
@@ -1165,7 +1164,7 @@ internal partial class Module1
         {
             return false;
         }
-        if (FillMemory((void*)((byte*)key + 4), 0, 32u) == null)
+        if (!SgfHasZTerm((sbyte*)((byte*)key + 4), 32u))
         {
             return false;
         }
