@@ -257,7 +257,7 @@ internal partial class Module1
 	internal static unsafe bool TryByteSwapScanGroup(DpiScanGroup *a, uint Size)
 	{
 		bool result;
-		if (Size >= 40u && FillMemory((byte *)a + 8, 0, 24u) != null)
+		if (Size >= 192u && FillMemory((byte *)a + 8, 0, 24u) != null)
 		{
 			uint i;
 			uint j;
@@ -615,6 +615,9 @@ internal partial class Module1
 		attributes = (ushort *)((byte *)a + 40);
 		value = *attributes;
 		*(short*)attributes = (short)((value & 0xFFu) << 8 | (value & 0xFF00u) >> 8); // narrowing conversion 
+		attributes = (ushort *)((byte *)a + 52);
+		value = *attributes;
+		*(short*)attributes = (short)((value & 0xFFu) << 8 | (value & 0xFF00u) >> 8); // narrowing conversion 
 		// The ushort at 14 is swapped last and on its own; the ushorts at 40..54 are the lengths
 		// that GetBdiRecordLength reads.
 		attributes = (ushort *)((byte *)a + 14);
@@ -653,6 +656,9 @@ internal partial class Module1
 		value = *attributes;
 		*(short*)attributes = (short)((value & 0xFFu) << 8 | (value & 0xFF00u) >> 8); // narrowing conversion 
 		attributes = (ushort *)((byte *)a + 40);
+		value = *attributes;
+		*(short*)attributes = (short)((value & 0xFFu) << 8 | (value & 0xFF00u) >> 8); // narrowing conversion 
+		attributes = (ushort *)((byte *)a + 52);
 		value = *attributes;
 		*(short*)attributes = (short)((value & 0xFFu) << 8 | (value & 0xFF00u) >> 8); // narrowing conversion 
 		attributes = (ushort *)((byte *)a + 14);
