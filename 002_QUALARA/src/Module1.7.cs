@@ -470,7 +470,7 @@ internal partial class Module1
 			sbyte* P;
 			Max = (((uint*) stream)[2]) - Offset;
 			P = (((sbyte**) stream)[0]) + Offset;
-			if (FillMemory((void*) P, 0, Max) != null)
+			if (memchr((void*) P, 0, Max) != null)
 			{
 				((sbyte**) sPP)[0] = (((sbyte**) stream)[0]) + Offset;
 				result = true;
