@@ -707,7 +707,15 @@ partial class Module1
     {
         void* r;
 
-        r = FillMemory(_Pv, _C, _N);
+        r = null;
+        for (byte* p = (byte*)_Pv; _N != 0; p++, _N--)
+        {
+            if (*p == (byte)_C)
+            {
+                r = p;
+                break;
+            }
+        }
 
         return r;
     }
