@@ -395,6 +395,10 @@ namespace QUALARA.DorterenToolBox
 							MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 					break;
 			}
+
+			// A connect that failed here raises no handler event, so the waiting caller is released.
+			if(theAction == ClientAction.Connect && errorString != "")
+				m_Event.Set();
 		}
 
 		// returns the part of the connection string before the colon (":")
