@@ -22,8 +22,8 @@ namespace QUALARA.DorterenToolBox
 			errorMessage = "";
 			try
 			{
-				// On failure theKey stays null and every later call throws NullReferenceException,
-				// which no handler here catches.
+				// Without write access the key is opened read-only; on other failures theKey stays null
+				// and every later call throws NullReferenceException, which no handler here catches.
 				theKey=Registry.LocalMachine.CreateSubKey(thePathToKey);
 			}
 			catch(ArgumentNullException)
@@ -54,6 +54,7 @@ namespace QUALARA.DorterenToolBox
 				errorMessage="A registry key can not be written to.  Perhaps it was opened as read only.";
 				errorMessage+=thePathToKey;
 				MessageBox.Show(errorMessage, "Custom Registry Key", MessageBoxButtons.OKCancel, MessageBoxIcon.Hand);
+				theKey=Registry.LocalMachine.OpenSubKey(thePathToKey);
 			}
 		}
 
