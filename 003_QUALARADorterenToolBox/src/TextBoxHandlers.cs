@@ -137,11 +137,13 @@ namespace QUALARA.DorterenToolBox
 		}
 
 		/// <summary>
-		/// Unlike the other filters, this one does not skip the placeholder text and never changes
+		/// Like the other filters, this one skips the placeholder text, but it never changes
 		/// the color or the Modified flag.
 		/// </summary>
 		public static void onlyHexorDigitsTextBox_TextChanged(Object sender, EventArgs e)
 		{
+			if(((TextBox)sender).Text.Equals("(multiple values)"))
+				return;
 			for(int i = 0; i < ((TextBox)sender).Text.Length; i++)
 			{
 				char test = ((TextBox)sender).Text[i];

@@ -196,6 +196,7 @@ namespace Qualara.Tests.Toolbox
             Assert.Equal("123", Filter(TextBoxHandlers.onlyDigitsTextBox_TextChanged, "a1 b2-3"));
             Assert.Equal("abc12", Filter(TextBoxHandlers.onlyDigitsOrLettersTextBox_TextChanged, "ab-c_1 2"));
             Assert.Equal("0F1a", Filter(TextBoxHandlers.onlyHexorDigitsTextBox_TextChanged, "0xFG1a"));
+            Assert.Equal("(multiple values)", Filter(TextBoxHandlers.onlyHexorDigitsTextBox_TextChanged, "(multiple values)"));
         }
 
         [Fact]
