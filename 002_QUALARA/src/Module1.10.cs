@@ -52,15 +52,15 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The length is computed once and cached at offset 284. The result of FillMemory, taken from
-	/// up to 234 bytes starting at offset 26, is used as the end of the text. If that result is
-	/// null the cache stays at 0, and the next call computes it again.
+	/// The length is computed once and cached at offset 284. The first zero byte, searched for in
+	/// up to 234 bytes starting at offset 26, is used as the end of the text. If there is none
+	/// the cache stays at 0, and the next call computes it again.
 	/// </summary>
 	internal static unsafe uint GetLogEntryLength(CSgfLogEntry* entry)
 	{
 		if (*(int*)((byte*)entry + 284) == 0)
 		{
-			byte* terminator = (byte*)FillMemory((byte*)entry + 26, 0, 234u);
+			byte* terminator = (byte*)memchr((byte*)entry + 26, 0, 234u);
 			if (terminator != null)
 			{
 				*(int*)((byte*)entry + 284) = (int)(terminator - ((byte*)entry + 26));

@@ -925,9 +925,8 @@ static partial class Module1
 
 	unsafe internal static bool ValidateImageString(SgfPduImage_String* self)
 	{
-		// This zeroes the 63 bytes of the string field at offset 32 and reports success unless
-		// FillMemory returns null.
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 63U) != null;
+		// Succeeds when the 63 bytes of the string field at offset 32 hold a zero byte.
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 63U) != null;
 		return tempVar;
 	}
 
@@ -939,8 +938,8 @@ static partial class Module1
 
 	unsafe internal static bool ValidateImageTwoString(SgfPduImage_2String* self)
 	{
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 63U) != null
-			&& FillMemory((void*)((byte*)self + 95), 0, 63U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 63U) != null
+			&& memchr((void*)((byte*)self + 95), 0, 63U) != null;
 		return tempVar;
 	}
 
@@ -955,7 +954,7 @@ static partial class Module1
 	unsafe internal static bool ValidateImageStringAndValue(SgfPduImage_StringAndValue* self)
 	{
 		SgfByteSwap((uint*)((byte*)self + 96));
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 63U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 63U) != null;
 		return tempVar;
 	}
 
@@ -971,7 +970,7 @@ static partial class Module1
 	{
 		SgfByteSwap((uint*)((byte*)self + 96));
 		SgfByteSwap((uint*)((byte*)self + 100));
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 63U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 63U) != null;
 		return tempVar;
 	}
 
@@ -983,7 +982,7 @@ static partial class Module1
 
 	unsafe internal static bool ValidateImageLongString(SgfPduImage_LongString* self)
 	{
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 1023U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 1023U) != null;
 		return tempVar;
 	}
 
@@ -995,8 +994,8 @@ static partial class Module1
 
 	unsafe internal static bool ValidateImageTwoLongString(SgfPduImage_2LongString* self)
 	{
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 1023U) != null
-			&& FillMemory((void*)((byte*)self + 1055), 0, 1023U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 1023U) != null
+			&& memchr((void*)((byte*)self + 1055), 0, 1023U) != null;
 		return tempVar;
 	}
 
@@ -1011,7 +1010,7 @@ static partial class Module1
 	unsafe internal static bool ValidateImageLongStringAndValue(SgfPduImage_LongStringAndValue* self)
 	{
 		SgfByteSwap((uint*)((byte*)self + 1056));
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 1023U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 1023U) != null;
 		return tempVar;
 	}
 
@@ -1027,7 +1026,7 @@ static partial class Module1
 	{
 		SgfByteSwap((uint*)((byte*)self + 1056));
 		SgfByteSwap((uint*)((byte*)self + 1060));
-		bool tempVar = FillMemory((void*)((byte*)self + 32), 0, 1023U) != null;
+		bool tempVar = memchr((void*)((byte*)self + 32), 0, 1023U) != null;
 		return tempVar;
 	}
 

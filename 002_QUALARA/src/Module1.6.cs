@@ -8,9 +8,9 @@ internal partial class Module1
 	internal static unsafe bool TryByteSwapAccount(DpiAccount *a, uint Size)
 	{
 		bool result;
-		// Rejects records shorter than 104 bytes. Both 32-byte ranges at 8 and 40 must pass
-		// FillMemory before any field is swapped; if either fails, the record is left unchanged.
-		if (Size >= 104u && FillMemory((byte *)a + 8, 0, 32u) != null && FillMemory((byte *)a + 40, 0, 32u) != null)
+		// Rejects records shorter than 104 bytes. Both 32-byte ranges at 8 and 40 must hold
+		// a zero byte before any field is swapped; if either fails, the record is left unchanged.
+		if (Size >= 104u && memchr((byte *)a + 8, 0, 32u) != null && memchr((byte *)a + 40, 0, 32u) != null)
 		{
 			{
 				// Only the two leading 32-bit words are swapped; the rest of the record is kept in
@@ -128,7 +128,7 @@ internal partial class Module1
 			mcrMsg = (DpiCanGroup.McrMsgType *)((byte *)a + 29);
 			while (mcrMsg != (DpiCanGroup.McrMsgType *)((byte *)a + 541))
 			{
-				if (FillMemory(mcrMsg, 0, 16u) == null)
+				if (memchr(mcrMsg, 0, 16u) == null)
 				{
 					return false;
 				}
@@ -137,7 +137,7 @@ internal partial class Module1
 			canAdr = (DpiCanGroup.CanAdrType *)((byte *)a + 541);
 			while (canAdr != (DpiCanGroup.CanAdrType *)((byte *)a + 4637))
 			{
-				if (FillMemory(canAdr, 0, 128u) == null)
+				if (memchr(canAdr, 0, 128u) == null)
 				{
 					return false;
 				}
@@ -147,8 +147,8 @@ internal partial class Module1
 			while (canMsg != (DpiCanGroup.CanMsgType *)((byte *)a + 12829))
 			{
 				// When the entry's first byte is zero, its second byte is a length and may be at
-				// most 254. Otherwise the 254 bytes after the two-byte header go through
-				// FillMemory.
+				// most 254. Otherwise the 254 bytes after the two-byte header must
+				// hold a zero byte.
 				if (*(byte *)canMsg == 0)
 				{
 					if (*((byte *)canMsg + 1) > 254u)
@@ -158,7 +158,7 @@ internal partial class Module1
 				}
 				else
 				{
-					if (FillMemory((byte *)canMsg + 2, 0, 254u) == null)
+					if (memchr((byte *)canMsg + 2, 0, 254u) == null)
 					{
 						return false;
 					}
@@ -198,7 +198,7 @@ internal partial class Module1
 			statusMsg = (DpiStatusGroup.StatusMsgType *)((byte *)a + 8);
 			while (statusMsg != (DpiStatusGroup.StatusMsgType *)((byte *)a + 264))
 			{
-				if (FillMemory(statusMsg, 0, 32u) == null)
+				if (memchr(statusMsg, 0, 32u) == null)
 				{
 					return false;
 				}
@@ -229,8 +229,8 @@ internal partial class Module1
 	internal static unsafe bool TryByteSwapAlias(DpiAlias *a, uint Size)
 	{
 		bool result;
-		// The 65-byte range at 9 must pass FillMemory before the 84-byte alias is swapped.
-		if (Size >= 84u && FillMemory((byte *)a + 9, 0, 65u) != null)
+		// The 65-byte range at 9 must hold a zero byte before the 84-byte alias is swapped.
+		if (Size >= 84u && memchr((byte *)a + 9, 0, 65u) != null)
 		{
 			{
 				SgfByteSwap((uint *)((byte *)a + 4));
@@ -257,7 +257,7 @@ internal partial class Module1
 	internal static unsafe bool TryByteSwapScanGroup(DpiScanGroup *a, uint Size)
 	{
 		bool result;
-		if (Size >= 192u && FillMemory((byte *)a + 8, 0, 24u) != null)
+		if (Size >= 192u && memchr((byte *)a + 8, 0, 24u) != null)
 		{
 			uint i;
 			uint j;
@@ -340,7 +340,7 @@ internal partial class Module1
 	internal static unsafe bool TryByteSwapGroup(DpiGroup *a, uint Size)
 	{
 		bool result;
-		if (Size >= 60u && FillMemory((byte *)a + 12, 0, 32u) != null)
+		if (Size >= 60u && memchr((byte *)a + 12, 0, 32u) != null)
 		{
 			{
 				SgfByteSwap((uint *)((byte *)a + 4));
@@ -373,7 +373,7 @@ internal partial class Module1
 			cannedMsg = (DpiGroupCustomRsps.CannedMsgType *)((byte *)a + 8);
 			while (cannedMsg != (DpiGroupCustomRsps.CannedMsgType *)((byte *)a + 264))
 			{
-				if (FillMemory(cannedMsg, 0, 32u) == null)
+				if (memchr(cannedMsg, 0, 32u) == null)
 				{
 					return false;
 				}
