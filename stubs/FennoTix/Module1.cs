@@ -135,16 +135,16 @@ internal static unsafe partial class Module1
         c->m_CurRowCnt++;
     }
 
-    internal static void mmn(AccountCollection* c) { AddRow(c, sizeof(DpiAccount)); }
-    internal static void mmz(DeviceCollection* c) { AddRow(c, sizeof(DpiDevice)); }
-    internal static void mnu(AliasCollection* c) { AddRow(c, sizeof(DpiAlias)); }
-    internal static void mog(MapEntry* c) { AddRow(c, sizeof(DpiServicePlan)); }
-    internal static void mot(ReadTarget* c) { AddRow(c, sizeof(DpiRegion)); }
-    internal static void mpf(CanGroupCollection* c) { AddRow(c, sizeof(DpiCanGroup)); }
-    internal static void mpu(PacketEntry* c) { AddRow(c, sizeof(DpiStatusGroup)); }
-    internal static void mqs(GroupCollection* c) { AddRow(c, sizeof(DpiGroup)); }
-    internal static void mre(EventEntry* c) { AddRow(c, sizeof(DpiGroupCustomRsps)); }
-    internal static void mqg(EncKeyCollection* c) { AddRow(c, sizeof(DpiEncKey)); }
+    internal static void AccountCollection_AddRow(AccountCollection* c) { AddRow(c, sizeof(DpiAccount)); }
+    internal static void DeviceCollection_AddRow(DeviceCollection* c) { AddRow(c, sizeof(DpiDevice)); }
+    internal static void AliasCollection_AddRow(AliasCollection* c) { AddRow(c, sizeof(DpiAlias)); }
+    internal static void MapEntry_AddRow(MapEntry* c) { AddRow(c, sizeof(DpiServicePlan)); }
+    internal static void ReadTarget_AddRow(ReadTarget* c) { AddRow(c, sizeof(DpiRegion)); }
+    internal static void CanGroupCollection_AddRow(CanGroupCollection* c) { AddRow(c, sizeof(DpiCanGroup)); }
+    internal static void PacketEntry_AddRow(PacketEntry* c) { AddRow(c, sizeof(DpiStatusGroup)); }
+    internal static void GroupCollection_AddRow(GroupCollection* c) { AddRow(c, sizeof(DpiGroup)); }
+    internal static void EventEntry_AddRow(EventEntry* c) { AddRow(c, sizeof(DpiGroupCustomRsps)); }
+    internal static void EncKeyCollection_AddRow(EncKeyCollection* c) { AddRow(c, sizeof(DpiEncKey)); }
     internal static void HandleListEntry_AddRow(HandleListEntry* c) { AddRow(c, sizeof(DpiHix)); }
     internal static void IndexEntry_AddRow(IndexEntry* c) { AddRow(c, sizeof(DpiScanGroup)); }
 

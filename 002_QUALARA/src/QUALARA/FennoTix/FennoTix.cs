@@ -49,7 +49,7 @@ namespace QUALARA.FennoTix
 
             // This operates on the native collection in place. CurRowCnt reflects the change only
             // when it is read again, because no count is cached here.
-            Module1.mmn(m_CltnP);
+            Module1.AccountCollection_AddRow(m_CltnP);
         }
         /// <summary>
         /// Returns the raw native pointer for use inside this assembly. The pointer is only
@@ -176,7 +176,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mmz(m_CltnP);
+            Module1.DeviceCollection_AddRow(m_CltnP);
         }
         unsafe internal DeviceCollection* GetCltn()
         {
@@ -682,7 +682,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mnu(m_CltnP);
+            Module1.AliasCollection_AddRow(m_CltnP);
         }
         unsafe internal AliasCollection* GetCltn()
         {
@@ -856,7 +856,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mog(m_CltnP);
+            Module1.MapEntry_AddRow(m_CltnP);
         }
         unsafe internal MapEntry* GetCltn()
         {
@@ -965,7 +965,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mot(m_CltnP);
+            Module1.ReadTarget_AddRow(m_CltnP);
         }
         unsafe internal ReadTarget* GetCltn()
         {
@@ -1069,7 +1069,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mpf(m_CltnP);
+            Module1.CanGroupCollection_AddRow(m_CltnP);
         }
         unsafe internal CanGroupCollection* GetCltn()
         {
@@ -1215,7 +1215,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mpu(m_CltnP);
+            Module1.PacketEntry_AddRow(m_CltnP);
         }
         unsafe internal PacketEntry* GetCltn()
         {
@@ -1296,7 +1296,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mqs(m_CltnP);
+            Module1.GroupCollection_AddRow(m_CltnP);
         }
         unsafe internal GroupCollection* GetCltn()
         {
@@ -1437,7 +1437,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mre(m_CltnP);
+            Module1.EventEntry_AddRow(m_CltnP);
         }
         unsafe internal EventEntry* GetCltn()
         {
@@ -1518,7 +1518,7 @@ namespace QUALARA.FennoTix
             if (m_Disposed)
                 throw new ObjectDisposedException(ToString());
 
-            Module1.mqg(m_CltnP);
+            Module1.EncKeyCollection_AddRow(m_CltnP);
         }
         unsafe internal EncKeyCollection* GetCltn()
         {
