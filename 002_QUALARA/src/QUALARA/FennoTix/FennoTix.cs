@@ -25,8 +25,7 @@ namespace QUALARA.FennoTix
 
                 // The count is stored as an unsigned 32-bit value and widened to long, so it
                 // ranges from 0 to 4294967295 and is never negative.
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -38,8 +37,7 @@ namespace QUALARA.FennoTix
 
                 // Read from offset 16, four bytes before CurRowCnt, as an unsigned 32-bit value
                 // widened to long.
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -57,8 +55,7 @@ namespace QUALARA.FennoTix
         /// </summary>
         unsafe internal AccountCollection* GetCltn()
         {
-            AccountCollection* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         /// <summary>
         /// SuppressFinalize comes first so the garbage collector does not run the finalizer again
@@ -92,8 +89,7 @@ namespace QUALARA.FennoTix
 
                 // Unsigned 32-bit id widened to long, so the value is always between 0 and
                 // 4294967295.
-                long _ValueLocal = *(uint*)((long)m_AccountP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_AccountP + 4);
             }
         }
         unsafe public string Name
@@ -106,8 +102,7 @@ namespace QUALARA.FennoTix
                 // The string(sbyte*) constructor reads bytes up to the first zero byte and decodes
                 // them with the system default ANSI code page. The Name field therefore occupies
                 // offsets 8 through 39, which is 32 bytes, before Password begins.
-                string _ValueLocal = new string((sbyte*)((long)m_AccountP + 8));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_AccountP + 8));
             }
         }
         unsafe public string Password
@@ -119,8 +114,7 @@ namespace QUALARA.FennoTix
 
                 // Read the same way as Name, stopping at the first zero byte. It spans offsets 40
                 // through 71.
-                string _ValueLocal = new string((sbyte*)((long)m_AccountP + 40));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_AccountP + 40));
             }
         }
         unsafe public string Owner
@@ -131,8 +125,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // Read the same way, starting at offset 72.
-                string _ValueLocal = new string((sbyte*)((long)m_AccountP + 72));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_AccountP + 72));
             }
         }
         protected void DisposeAccount()
@@ -156,8 +149,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -167,8 +159,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -180,8 +171,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal DeviceCollection* GetCltn()
         {
-            DeviceCollection* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeDevices()
         {
@@ -207,8 +197,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // Unsigned 32-bit value widened to long, so it is never negative.
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 4);
             }
         }
         unsafe public long Hix
@@ -220,8 +209,7 @@ namespace QUALARA.FennoTix
 
                 // Offsets 112, 116, 120 and 124 hold four consecutive unsigned 32-bit fields, each
                 // four bytes wide.
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 112);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 112);
             }
         }
         unsafe public long ScanGroup
@@ -231,8 +219,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 116);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 116);
             }
         }
         unsafe public long ModelId
@@ -242,8 +229,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 120);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 120);
             }
         }
         unsafe public long AcctKey
@@ -253,8 +239,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 124);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 124);
             }
         }
         /// <summary>
@@ -275,8 +260,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                DpiDevFlag _ValueLocal = (DpiDevFlag)(*(int*)((long)m_DeviceP + 136));
-                return _ValueLocal;
+                return (DpiDevFlag)(*(int*)((long)m_DeviceP + 136));
             }
         }
         /// <summary>
@@ -290,8 +274,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 140);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 140);
             }
         }
         unsafe public long CmiAppId
@@ -301,8 +284,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 208);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 208);
             }
         }
         unsafe public long CanGroupId
@@ -312,8 +294,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 212);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 212);
             }
         }
         /// <summary>
@@ -347,7 +328,6 @@ namespace QUALARA.FennoTix
             {
                 int _Index;
                 char[] _ValueLocal = null;
-                char[] _ValueLocal1;
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
@@ -355,8 +335,7 @@ namespace QUALARA.FennoTix
                 _ValueLocal = new char[_EndIdx];
                 for (_Index = 0; _Index < 10; _Index += 1)
                     _ValueLocal[_Index] = (char)(*(byte*)((long)m_DeviceP + 226 + _Index));
-                _ValueLocal1 = _ValueLocal;
-                return _ValueLocal1;
+                return _ValueLocal;
             }
         }
         unsafe public long MaxIbLen
@@ -368,8 +347,7 @@ namespace QUALARA.FennoTix
 
                 // This is a 16-bit unsigned field, so the value ranges from 0 to 65535. It sits at
                 // 236, directly after the two 10-byte password fields.
-                long _ValueLocal = *(ushort*)((long)m_DeviceP + 236);
-                return _ValueLocal;
+                return *(ushort*)((long)m_DeviceP + 236);
             }
         }
         /// <summary>
@@ -384,8 +362,7 @@ namespace QUALARA.FennoTix
 
                 // Read back as an unsigned byte, so a stored value of 200 comes back as 200, even
                 // though the setter writes through a signed byte.
-                DpiDevModeType _ValueLocal = (DpiDevModeType)(*(byte*)((long)m_DeviceP + 238));
-                return _ValueLocal;
+                return (DpiDevModeType)(*(byte*)((long)m_DeviceP + 238));
             }
             set
             {
@@ -404,8 +381,7 @@ namespace QUALARA.FennoTix
 
                 // One unsigned byte at offset 239. There is no setter, so the state can only be
                 // read through this wrapper.
-                DpiDevStateType _ValueLocal = (DpiDevStateType)(*(byte*)((long)m_DeviceP + 239));
-                return _ValueLocal;
+                return (DpiDevStateType)(*(byte*)((long)m_DeviceP + 239));
             }
         }
         unsafe public byte DeviceSubState
@@ -417,8 +393,7 @@ namespace QUALARA.FennoTix
 
                 // Offsets 240 through 243 are four adjacent one-byte fields: sub-state, priority,
                 // OTAP state and EbRl. A write to any one of them changes only its own byte.
-                byte _ValueLocal = *(byte*)((long)m_DeviceP + 240);
-                return _ValueLocal;
+                return *(byte*)((long)m_DeviceP + 240);
             }
             set
             {
@@ -437,8 +412,7 @@ namespace QUALARA.FennoTix
 
                 // EbRl is at 243. It is declared after Priority, which is at 241, so declaration
                 // order here does not follow byte order.
-                byte _ValueLocal = *(byte*)((long)m_DeviceP + 243);
-                return _ValueLocal;
+                return *(byte*)((long)m_DeviceP + 243);
             }
             set
             {
@@ -455,8 +429,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                byte _ValueLocal = *(byte*)((long)m_DeviceP + 241);
-                return _ValueLocal;
+                return *(byte*)((long)m_DeviceP + 241);
             }
             set
             {
@@ -474,8 +447,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // Read-only byte at 242, cast to the enum without any range check.
-                DpiDevOtapType _ValueLocal = (DpiDevOtapType)(*(byte*)((long)m_DeviceP + 242));
-                return _ValueLocal;
+                return (DpiDevOtapType)(*(byte*)((long)m_DeviceP + 242));
             }
         }
         unsafe public long CanMsgSif
@@ -487,8 +459,7 @@ namespace QUALARA.FennoTix
 
                 // Offsets 244 through 268 hold seven consecutive unsigned 32-bit fields, each
                 // widened to long.
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 244);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 244);
             }
         }
         unsafe public long OtapDeadline
@@ -498,8 +469,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 248);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 248);
             }
         }
         unsafe public long ShDataSif
@@ -509,8 +479,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 252);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 252);
             }
         }
         unsafe public long Msn_Fwd
@@ -520,8 +489,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 256);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 256);
             }
         }
         unsafe public long Msn_Rev
@@ -531,8 +499,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 260);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 260);
             }
         }
         unsafe public long RxpDevParam1
@@ -542,8 +509,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 264);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 264);
             }
         }
         unsafe public long RxpDevParam2
@@ -553,8 +519,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_DeviceP + 268);
-                return _ValueLocal;
+                return *(uint*)((long)m_DeviceP + 268);
             }
         }
         /// <summary>
@@ -569,8 +534,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // Read as unsigned, so bit 7 survives the signed write made by the setter.
-                DpiRxpDevFlag _ValueLocal = (DpiRxpDevFlag)(*(byte*)((long)m_DeviceP + 272));
-                return _ValueLocal;
+                return (DpiRxpDevFlag)(*(byte*)((long)m_DeviceP + 272));
             }
             set
             {
@@ -589,8 +553,7 @@ namespace QUALARA.FennoTix
 
                 // Decoded up to the first zero byte with the default ANSI code page. FirstName
                 // spans 8 through 23, which is 16 bytes, before LastName begins at 24.
-                string _ValueLocal = new string((sbyte*)((long)m_DeviceP + 8));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_DeviceP + 8));
             }
         }
         unsafe public string LastName
@@ -600,8 +563,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                string _ValueLocal = new string((sbyte*)((long)m_DeviceP + 24));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_DeviceP + 24));
             }
         }
         unsafe public string SerialNum
@@ -613,8 +575,7 @@ namespace QUALARA.FennoTix
 
                 // SerialNum starts at 40 and runs until DisplayLine1 begins at 60, giving it 20
                 // bytes.
-                string _ValueLocal = new string((sbyte*)((long)m_DeviceP + 40));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_DeviceP + 40));
             }
         }
         unsafe public string DisplayLine1
@@ -626,8 +587,7 @@ namespace QUALARA.FennoTix
 
                 // DisplayLine1 spans 60 through 85, which is 26 bytes. DisplayLine2 then starts at
                 // 86 and ends before Hix at 112, also 26 bytes.
-                string _ValueLocal = new string((sbyte*)((long)m_DeviceP + 60));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_DeviceP + 60));
             }
         }
         unsafe public string DisplayLine2
@@ -637,8 +597,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                string _ValueLocal = new string((sbyte*)((long)m_DeviceP + 86));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_DeviceP + 86));
             }
         }
         protected void DisposeDevice()
@@ -662,8 +621,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -673,8 +631,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -686,8 +643,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal AliasCollection* GetCltn()
         {
-            AliasCollection* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeAliases()
         {
@@ -714,8 +670,7 @@ namespace QUALARA.FennoTix
 
                 // The text starts at offset 9, directly after the one-byte type at 8, and runs up
                 // to the first zero byte, before Primary at 74.
-                string _ValueLocal = new string((sbyte*)((long)m_AliasP + 9));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_AliasP + 9));
             }
         }
         unsafe public long IdKey
@@ -725,8 +680,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_AliasP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_AliasP + 4);
             }
         }
         /// <summary>
@@ -770,8 +724,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // Any nonzero byte reads as true, not only 1.
-                bool _ValueLocal = *(byte*)((long)m_AliasP + 74) != 0;
-                return _ValueLocal;
+                return *(byte*)((long)m_AliasP + 74) != 0;
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
@@ -800,8 +753,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                DpiAliasSecurityFlags _ValueLocal = (DpiAliasSecurityFlags)(*(int*)((long)m_AliasP + 75));
-                return _ValueLocal;
+                return (DpiAliasSecurityFlags)(*(int*)((long)m_AliasP + 75));
             }
             set
             {
@@ -836,8 +788,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -847,8 +798,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -860,8 +810,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal MapEntry* GetCltn()
         {
-            MapEntry* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeServicePlans()
         {
@@ -886,8 +835,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_ServicePlanP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_ServicePlanP + 4);
             }
         }
         unsafe public string Name
@@ -899,8 +847,7 @@ namespace QUALARA.FennoTix
 
                 // Read up to the first zero byte. The name occupies offsets 8 through 31, which is
                 // 24 bytes, before the region table.
-                string _ValueLocal = new string((sbyte*)((long)m_ServicePlanP + 8));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_ServicePlanP + 8));
             }
         }
         /// <summary>
@@ -945,8 +892,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -956,8 +902,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -969,8 +914,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal ReadTarget* GetCltn()
         {
-            ReadTarget* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeRegions()
         {
@@ -994,8 +938,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_RegionP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_RegionP + 4);
             }
         }
         unsafe public string Name
@@ -1005,8 +948,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                string _ValueLocal = new string((sbyte*)((long)m_RegionP + 8));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_RegionP + 8));
             }
         }
         unsafe public DpiServiceLevel ServiceLevel
@@ -1017,8 +959,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // Read as unsigned 16 bits, so the value ranges from 0 to 65535.
-                DpiServiceLevel _ValueLocal = (DpiServiceLevel)(*(ushort*)((long)m_RegionP + 32));
-                return _ValueLocal;
+                return (DpiServiceLevel)(*(ushort*)((long)m_RegionP + 32));
             }
             set
             {
@@ -1049,8 +990,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -1060,8 +1000,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -1073,8 +1012,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal CanGroupCollection* GetCltn()
         {
-            CanGroupCollection* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeCanGroups()
         {
@@ -1090,8 +1028,7 @@ namespace QUALARA.FennoTix
         {
             get
             {
-                string _ValueLocal = m_Text;
-                return _ValueLocal;
+                return m_Text;
             }
         }
     }
@@ -1103,8 +1040,7 @@ namespace QUALARA.FennoTix
         {
             get
             {
-                string _ValueLocal = m_Text;
-                return _ValueLocal;
+                return m_Text;
             }
         }
     }
@@ -1117,8 +1053,7 @@ namespace QUALARA.FennoTix
         {
             get
             {
-                byte[] _ValueLocal = CopyData(m_Data);
-                return _ValueLocal;
+                return CopyData(m_Data);
             }
         }
         public bool BinaryData
@@ -1126,8 +1061,7 @@ namespace QUALARA.FennoTix
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                bool _ValueLocal = m_BinaryData;
-                return _ValueLocal;
+                return m_BinaryData;
             }
         }
     }
@@ -1147,8 +1081,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CanGroupP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_CanGroupP + 4);
             }
         }
         unsafe public string Name
@@ -1160,8 +1093,7 @@ namespace QUALARA.FennoTix
 
                 // Read up to the first zero byte. The name occupies offsets 8 through 27, which is
                 // 20 bytes.
-                string _ValueLocal = new string((sbyte*)((long)m_CanGroupP + 8));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_CanGroupP + 8));
             }
         }
         unsafe public DpiCanGroupFlags Flags
@@ -1169,8 +1101,7 @@ namespace QUALARA.FennoTix
             get
             {
                 // One unsigned byte, so only the low 8 flag bits are represented.
-                DpiCanGroupFlags _ValueLocal = (DpiCanGroupFlags)(*(byte*)((long)m_CanGroupP + 28));
-                return _ValueLocal;
+                return (DpiCanGroupFlags)(*(byte*)((long)m_CanGroupP + 28));
             }
             set
             {
@@ -1195,8 +1126,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -1206,8 +1136,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -1219,8 +1148,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal PacketEntry* GetCltn()
         {
-            PacketEntry* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeStatusGroups()
         {
@@ -1236,8 +1164,7 @@ namespace QUALARA.FennoTix
         {
             get
             {
-                string _ValueLocal = m_Text;
-                return _ValueLocal;
+                return m_Text;
             }
         }
     }
@@ -1254,8 +1181,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_StatusGroupP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_StatusGroupP + 4);
             }
         }
         protected void DisposeStatusGroup()
@@ -1276,8 +1202,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -1287,8 +1212,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -1300,8 +1224,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal GroupCollection* GetCltn()
         {
-            GroupCollection* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeGroups()
         {
@@ -1326,8 +1249,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_GroupP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_GroupP + 4);
             }
         }
         unsafe public DpiGroupFlag Flags
@@ -1337,8 +1259,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                DpiGroupFlag _ValueLocal = (DpiGroupFlag)(*(int*)((long)m_GroupP + 8));
-                return _ValueLocal;
+                return (DpiGroupFlag)(*(int*)((long)m_GroupP + 8));
             }
         }
         unsafe public string Name
@@ -1350,8 +1271,7 @@ namespace QUALARA.FennoTix
 
                 // Read up to the first zero byte. The name occupies offsets 12 through 43, which
                 // is 32 bytes.
-                string _ValueLocal = new string((sbyte*)((long)m_GroupP + 12));
-                return _ValueLocal;
+                return new string((sbyte*)((long)m_GroupP + 12));
             }
         }
         unsafe public long Hix
@@ -1361,8 +1281,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_GroupP + 44);
-                return _ValueLocal;
+                return *(uint*)((long)m_GroupP + 44);
             }
         }
         unsafe public long AccountID
@@ -1372,8 +1291,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_GroupP + 48);
-                return _ValueLocal;
+                return *(uint*)((long)m_GroupP + 48);
             }
         }
         unsafe public long SvcPlan
@@ -1383,8 +1301,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_GroupP + 52);
-                return _ValueLocal;
+                return *(uint*)((long)m_GroupP + 52);
             }
         }
         unsafe public byte KeyIndex
@@ -1395,8 +1312,7 @@ namespace QUALARA.FennoTix
                     throw new ObjectDisposedException(ToString());
 
                 // One unsigned byte in the range 0 to 255.
-                byte _ValueLocal = *(byte*)((long)m_GroupP + 56);
-                return _ValueLocal;
+                return *(byte*)((long)m_GroupP + 56);
             }
         }
         protected void DisposeGroup()
@@ -1417,8 +1333,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -1428,8 +1343,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -1441,8 +1355,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal EventEntry* GetCltn()
         {
-            EventEntry* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeGroupCustomRspsCollection()
         {
@@ -1458,8 +1371,7 @@ namespace QUALARA.FennoTix
         {
             get
             {
-                string _ValueLocal = m_Text;
-                return _ValueLocal;
+                return m_Text;
             }
         }
     }
@@ -1476,8 +1388,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_GroupCustomRspsP + 4);
-                return _ValueLocal;
+                return *(uint*)((long)m_GroupCustomRspsP + 4);
             }
         }
         protected void DisposeGroupCustomRsps()
@@ -1498,8 +1409,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 20);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 20);
             }
         }
         unsafe public long MaxRowCnt
@@ -1509,8 +1419,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                long _ValueLocal = *(uint*)((long)m_CltnP + 16);
-                return _ValueLocal;
+                return *(uint*)((long)m_CltnP + 16);
             }
         }
         unsafe public void AddRow()
@@ -1522,8 +1431,7 @@ namespace QUALARA.FennoTix
         }
         unsafe internal EncKeyCollection* GetCltn()
         {
-            EncKeyCollection* _ValueLocal = m_CltnP;
-            return _ValueLocal;
+            return m_CltnP;
         }
         protected void DisposeEncKeys()
         {
@@ -1547,8 +1455,7 @@ namespace QUALARA.FennoTix
                 if (m_Disposed)
                     throw new ObjectDisposedException(ToString());
 
-                byte _ValueLocal = *(byte*)((long)m_EncKeyP + 4);
-                return _ValueLocal;
+                return *(byte*)((long)m_EncKeyP + 4);
             }
         }
         /// <summary>
