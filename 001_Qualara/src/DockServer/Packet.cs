@@ -162,8 +162,7 @@ namespace Qualara.DockServer
                 Esn      = null;
                 return false;
             }
-            string ond = m_ASCII.GetString(Payload, 0, Payload.Length);
-            Esn = ond.Trim();
+            Esn = m_ASCII.GetString(Payload, 0, Payload.Length).Trim();
             return true;
 
         }
@@ -187,8 +186,7 @@ namespace Qualara.DockServer
                 Esn      = null;
                 return false;
             }
-            string ond = m_ASCII.GetString(Payload, 0, Payload.Length);
-            Esn = ond.Trim();
+            Esn = m_ASCII.GetString(Payload, 0, Payload.Length).Trim();
             return true;
 
         }
@@ -212,8 +210,7 @@ namespace Qualara.DockServer
                 Esn      = null;
                 return false;
             }
-            string ond = m_ASCII.GetString(Payload, 0, Payload.Length);
-            Esn = ond.Trim();
+            Esn = m_ASCII.GetString(Payload, 0, Payload.Length).Trim();
             return true;
 
         }
@@ -237,8 +234,7 @@ namespace Qualara.DockServer
                 Esn      = null;
                 return false;
             }
-            string ond = m_ASCII.GetString(Payload, 0, Payload.Length);
-            Esn = ond.Trim();
+            Esn = m_ASCII.GetString(Payload, 0, Payload.Length).Trim();
             return true;
 
         }
@@ -271,8 +267,7 @@ namespace Qualara.DockServer
             }
             // Zero padding from the encoder and surrounding whitespace are removed from the
             // returned string.
-            string ond = m_ASCII.GetString(Payload, 0, 16);
-            Esn = ond.Trim('\0').Trim();
+            Esn = m_ASCII.GetString(Payload, 0, 16).Trim('\0').Trim();
             // The log segment points into the received payload rather than a copy, so it shares
             // that array.
             NVLog = new ArraySegment<byte>(Packet.Payload, 16, Payload.Length - 16);
