@@ -63,7 +63,7 @@ namespace Qualara
                             m_RxState = RxStateType.RxFault;
                             return new System.ArraySegment<byte>();
                         }
-                        // little endian
+                        // big endian, as SPacketTx writes it
                         m_RxLength = ByteStream.ReadU32(m_Header, 1, true);
                         // Layout is start byte, 4-byte length at offset 1, 2-byte code at offset
                         // 5, end byte at offset 7.
