@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build Qualara.slnx -nologo -v q -clp:ErrorsOnly
-gcc -shared -fPIC -o 001_Qualara/bin/Debug/net48/libuser32.so stubs/user32/user32.c
+gcc -shared -fPIC -o Qualara/bin/Debug/net48/libuser32.so stubs/user32/user32.c
 gcc -shared -fPIC -O2 -o stubs/PtyModem/libptymodem.so stubs/PtyModem/ptymodem.c -ldl
 [ "${1:-}" = test ] || exit 0
 export MONO_IOMAP=all

@@ -10,7 +10,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 RUN=${DOCKMAN_RUN:-/tmp/dockman-run}
-BIN=$PWD/001_Qualara/bin/Debug/net48
+BIN=$PWD/Qualara/bin/Debug/net48
 SERVER=stubs/DockServer/bin/Debug/net48/DockServer.exe
 mkdir -p "$RUN/server/images/release"
 for m in 1503 11503; do for t in BOOT PROG; do
