@@ -50,7 +50,7 @@ namespace QUALARA.DorterenToolBox
 			// stripped.
 			if(((TextBox)sender).Text.Equals("(multiple values)") == false)
 			{
-				bool oop = true;
+				bool markModified = true;
 
 				for(int i = 0; i < ((TextBox)sender).Text.Length; i++)
 				{
@@ -64,13 +64,13 @@ namespace QUALARA.DorterenToolBox
 						// clearing the box should not trigger the keypress
 						// setting the textbox's modified flag to true
 						if(((TextBox)sender).Modified && (((TextBox)sender).Text.Length == 0))
-							oop = false;
+							markModified = false;
 					}
 				}
 
 				// Any edit turns the text black, undoing the gray placeholder color, and marks the
 				// box as modified.
-				if(oop)
+				if(markModified)
 				{
 					((TextBox)sender).ForeColor = Color.Black;
 					((TextBox)sender).Modified = true;
@@ -82,7 +82,7 @@ namespace QUALARA.DorterenToolBox
 		{
 			if(((TextBox)sender).Text.Equals("(multiple values)") == false)
 			{
-				bool oop = true;
+				bool markModified = true;
 
 				for(int i = 0; i < ((TextBox)sender).Text.Length; i++)
 				{
@@ -95,10 +95,10 @@ namespace QUALARA.DorterenToolBox
 						// clearing the box should not trigger the keypress
 						// setting the textbox's modified flag to true
 						if(((TextBox)sender).Modified && (((TextBox)sender).Text.Length == 0))
-							oop = false;
+							markModified = false;
 					}
 				}
-				if(oop)
+				if(markModified)
 				{
 					((TextBox)sender).ForeColor = Color.Black;
 					((TextBox)sender).Modified = true;
@@ -110,7 +110,7 @@ namespace QUALARA.DorterenToolBox
 		{
 			if(((TextBox)sender).Text.Equals("(multiple values)") == false)
 			{
-				bool oop = true;
+				bool markModified = true;
 
 				for(int i = 0; i < ((TextBox)sender).Text.Length; i++)
 				{
@@ -125,10 +125,10 @@ namespace QUALARA.DorterenToolBox
 						// clearing the box should not trigger the keypress
 						// setting the textbox's modified flag to true
 						if(((TextBox)sender).Modified && (((TextBox)sender).Text.Length == 0))
-							oop = false;
+							markModified = false;
 					}
 				}
-				if(oop)
+				if(markModified)
 				{
 					((TextBox)sender).ForeColor = Color.Black;
 					((TextBox)sender).Modified = true;
