@@ -159,67 +159,67 @@ internal partial class Module1
         // The response object sits 12 bytes into the wrapper; it is torn down first and then the
         // same address is returned to the pool, so the order must not be reversed.
         rru((CSsiRspTx_Message*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseFileResponse(CSsiRspTx_GetFile* a)
     {
         rsa((CSsiRspTx_GetFile*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseAlarmResponse(CSsiRspTx_GetAlarm* a)
     {
         rrw((CSsiRspTx_GetAlarm*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseUidResponse(CSsiRspTx_Uid* a)
     {
         rry((CSsiRspTx_Uid*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseGetKeyResponse(CSsiRspTx_CCon_GetKey* a)
     {
         rsh((CSsiRspTx_CCon_GetKey*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseBackupResponse(CSsiRspTx_BackupConfirm* a)
     {
         rsn((CSsiRspTx_BackupConfirm*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseCryptResponse(CSsiRspTx_Crypt* a)
     {
         rse((CSsiRspTx_Crypt*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseCompIndexResponse(CSsiRspTx_GetCompIndex* a)
     {
         rsj((CSsiRspTx_GetCompIndex*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseCompatibilityResponse(CSsiRspTx_GetCompatibilityNumber* a)
     {
         rsl((CSsiRspTx_GetCompatibilityNumber*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseSysDevConfigResponse(CSsiRspTx_GetSysDevConfig* a)
     {
         rso((CSsiRspTx_GetSysDevConfig*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe void ReleaseUserGroupResponse(CSsiRspTx_VerifyUserGroup* a)
     {
         rsq((CSsiRspTx_VerifyUserGroup*)((System.SByte*)a + 12));
-        ppi((CSgfPoolObj*)((System.SByte*)a + 12));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 12));
     }
     
     internal static unsafe CSsiAlarmSummary* GetAlarmSummaryPtr(AlarmSummarySlot* a)
@@ -684,7 +684,7 @@ internal partial class Module1
     internal static unsafe void ReleaseMcHandler(CTriMcHandler* a)
     {
         tbj((CTriMcHandler*)a);
-        ppi((CSgfPoolObj*)((System.SByte*)a + 84));
+        ReturnPoolObj((CSgfPoolObj*)((System.SByte*)a + 84));
     }
     
     internal static unsafe void ExecuteConnect(CTriEndpoint.CCmd_Connect* a)
@@ -1002,7 +1002,7 @@ internal partial class Module1
     
     internal static unsafe std.TreeSet.iterator* AdvanceIteratorStep(std.TreeSet.iterator* a)
     {
-        scn((std.TreeSet.const_iterator*)a);
+        IncrementTreeIterator((std.TreeSet.const_iterator*)a);
         std.TreeSet.iterator* c = a;
         return c;
     }
@@ -1104,14 +1104,14 @@ internal partial class Module1
     
     internal static unsafe std.TreeSet.const_iterator* AdvanceConstIterator2(std.TreeSet.const_iterator* a)
     {
-        scn(a);
+        IncrementTreeIterator(a);
         std.TreeSet.const_iterator* c = a;
         return c;
     }
     
     internal static unsafe std.TreeSet.const_iterator* DecrementConstIterator(std.TreeSet.const_iterator* a)
     {
-        scm(a);
+        DecrementTreeIterator(a);
         std.TreeSet.const_iterator* c = a;
         return c;
     }

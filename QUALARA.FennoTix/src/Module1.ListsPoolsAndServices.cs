@@ -441,25 +441,25 @@ partial class Module1
 	internal static unsafe void ReturnToPool(CTriSock* a)
 	{
 		tsu((CTriSock *)((byte *)a + 68));
-		ppi((CSgfPoolObj *)((byte *)a + 68));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 68));
 	}
 
 	internal static unsafe void ReturnToPool(CTriSockTcp* a)
 	{
 		ttr((CTriSockTcp *)((byte *)a + 72));
-		ppi((CSgfPoolObj *)((byte *)a + 72));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 72));
 	}
 
 	internal static unsafe void ReturnToPool(CTriSockSsl* a)
 	{
 		ttv((CTriSockSsl *)((byte *)a + 80));
-		ppi((CSgfPoolObj *)((byte *)a + 80));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 80));
 	}
 
 	internal static unsafe void ReturnToPool(CTriConnectorTcp* a)
 	{
 		trz((CTriConnectorTcp *)((byte *)a + 44));
-		ppi((CSgfPoolObj *)((byte *)a + 44));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 44));
 	}
 
 	internal static unsafe ACE_Addr* AssignAddr(ACE_Addr* a, ACE_Addr* rhs)
@@ -474,7 +474,7 @@ partial class Module1
 	internal static unsafe void ReturnToPool(CTriConnector* a)
 	{
 		trx((CTriConnector *)((byte *)a + 8));
-		ppi((CSgfPoolObj *)((byte *)a + 8));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 8));
 	}
 
 	internal static unsafe void *GetTaskBuffer(CTriTask* a)
@@ -916,7 +916,7 @@ partial class Module1
 	internal static unsafe void ReturnToPool(CTriProtocolService* a)
 	{
 		tda((CTriProtocolService *)((byte *)a + 48));
-		ppi((CSgfPoolObj *)((byte *)a + 48));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 48));
 	}
 
 	internal static unsafe void ByteSwapToHost(TriEnv_M* a)
@@ -945,7 +945,7 @@ partial class Module1
 	internal static unsafe void ReturnToPool(CTriPortService* a)
 	{
 		tff((CTriPortService *)((byte *)a + 172));
-		ppi((CSgfPoolObj *)((byte *)a + 172));
+		ReturnPoolObj((CSgfPoolObj *)((byte *)a + 172));
 	}
 
 	internal static unsafe std.alo.iterator* CopyMapIterator(std.alo.iterator* a, std.alo.iterator* _Right)

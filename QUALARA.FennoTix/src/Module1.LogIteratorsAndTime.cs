@@ -733,7 +733,7 @@ internal partial class Module1
 		byte* minute = (byte*)time + 9;
 		if (AdjMin > 60u)
 		{
-			qpg(time, AdjMin / 60u);
+			SubtractHours(time, AdjMin / 60u);
 			SubtractMinutes(time, AdjMin % 60u);
 		}
 		else if (*minute >= AdjMin)
@@ -743,7 +743,7 @@ internal partial class Module1
 		else
 		{
 			*minute = (byte)(60 - ((int)AdjMin - *minute));
-			qpg(time, 1u);
+			SubtractHours(time, 1u);
 		}
 	}
 
@@ -755,7 +755,7 @@ internal partial class Module1
 		byte* minute = (byte*)time + 9;
 		if (AdjMin > 60u)
 		{
-			qpi(time, AdjMin / 60u);
+			AddHours(time, AdjMin / 60u);
 			AddMinutes(time, AdjMin % 60u);
 		}
 		else
@@ -766,7 +766,7 @@ internal partial class Module1
 			if (*minute >= 60)
 			{
 				*minute = (byte)(*minute - 60);
-				qpi(time, 1u);
+				AddHours(time, 1u);
 			}
 		}
 	}
@@ -793,7 +793,7 @@ internal partial class Module1
 		}
 		if (isDaylight)
 		{
-			qpi(time, 1u);
+			AddHours(time, 1u);
 		}
 		return isDaylight;
 	}

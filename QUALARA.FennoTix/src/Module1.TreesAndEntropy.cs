@@ -62,7 +62,7 @@ internal unsafe partial class Module1 {
 	/// tje runs before the pool release, so cell state is torn down while the object still belongs
 	/// to its owner.
 	/// </summary>
-	internal static void ReleaseTimeoutCell(CTriTimeoutCell* self) { tje(self); ppi(&self->_SgfPoolObj); }
+	internal static void ReleaseTimeoutCell(CTriTimeoutCell* self) { tje(self); ReturnPoolObj(&self->_SgfPoolObj); }
 
 	internal static void NoOpReleaseTimeoutCell(CTriTimeoutCell* self) { }
 	[System.Runtime.CompilerServices.SpecialName]
@@ -75,7 +75,7 @@ internal unsafe partial class Module1 {
 	/// </summary>
 	internal static void ClearLogEntries(CTriPduLog* self) { for (uint index = 0u; index != 32u; index++) { ngd(&self->_Lines[index], 0); } }
 
-	internal static void ReleaseReqWheel(CTriReqWheel* self) { tjv(&self->_Wheel); ppi(&self->_Wheel); }
+	internal static void ReleaseReqWheel(CTriReqWheel* self) { tjv(&self->_Wheel); ReturnPoolObj(&self->_Wheel); }
 
 	/// <summary>
 	/// Setting position -1 marks the wheel as holding no current slot. The 32 log lines are cleared
@@ -96,7 +96,7 @@ internal unsafe partial class Module1 {
 	/// </summary>
 	internal static uint GetDefaultCapacity44() { uint capacity = 0u; if (44u > capacity) { capacity = 44u; } return capacity; }
 
-	internal static void ReleaseRspWheel(CTriRspWheel* self) { tkr(&self->_Wheel); ppi(&self->_Wheel); }
+	internal static void ReleaseRspWheel(CTriRspWheel* self) { tkr(&self->_Wheel); ReturnPoolObj(&self->_Wheel); }
 
 	/// <summary>
 	/// Sets position to -1 and the allocation count to zero before the log is cleared and tky is
@@ -313,7 +313,7 @@ internal unsafe partial class Module1 {
 
 	internal static void SeedTaskEntropy(CTriTask* self, void* SeedP) { CheckNamedResource((sbyte*)SeedP); }
 
-	internal static void ReleaseEntropy(CTriEntropy* self) { tqp(self); ppi(&self->_SgfPoolObj); }
+	internal static void ReleaseEntropy(CTriEntropy* self) { tqp(self); ReturnPoolObj(&self->_SgfPoolObj); }
 
 	/// <summary>
 	/// Each call XORs the low 4 bits of the high-resolution timer into the 128-bit _Data array at
@@ -359,11 +359,11 @@ internal unsafe partial class Module1 {
 
 	internal static ACE_MEM_Stream* GetMemStream(CTriSockMem* self) { ACE_MEM_Stream* result = &self->_MemStream; return result; }
 
-	internal static void ReleaseConnectorMem(CTriConnectorMem* self) { tsi(&self->_Transport); ppi(&self->_SgfPoolObj); }
+	internal static void ReleaseConnectorMem(CTriConnectorMem* self) { tsi(&self->_Transport); ReturnPoolObj(&self->_SgfPoolObj); }
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool TriWouldBlock(int ErrNum) { int wouldBlock; if (ErrNum == 10035) { wouldBlock = 1; } else { wouldBlock = 0; } bool result = wouldBlock != 0; return result; }
 
-	internal static void ReleaseConnectorSsl(CTriConnectorSsl* self) { tsf(&self->_Transport); ppi(&self->_SgfPoolObj); }
+	internal static void ReleaseConnectorSsl(CTriConnectorSsl* self) { tsf(&self->_Transport); ReturnPoolObj(&self->_SgfPoolObj); }
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static bool IsConnectedMem(CTriConnectorMem* self) { return true; }
 
@@ -402,7 +402,7 @@ internal unsafe partial class Module1 {
 
 	internal static uint GetTxCellField8(CTriTxCell* self) { uint result = (uint)self->_Flags; return result; }
 
-	internal static void ReleaseSockMem(CTriSockMem* self) { ttz(&self->_Base); ppi(&self->_SgfPoolObj); }
+	internal static void ReleaseSockMem(CTriSockMem* self) { ttz(&self->_Base); ReturnPoolObj(&self->_SgfPoolObj); }
 
 	/// <summary>
 	/// A result of -1 or 0 is mapped to 0 when errno holds the would-block code, so callers see "no
