@@ -778,8 +778,8 @@ static partial class Module1
 		// is called. The result is always 0 whatever the loads do.
 		ACE_SSL_Context* context = (ACE_SSL_Context*)((byte*)_TriPP_TaskP + 66468);
 		SetContextMode(context, 6);
-		LoadCertificate(context, KeyFileP, 1);
-		LoadPrivateKey(context, CertFileP, 1);
+		LoadCertificate(context, CertFileP, 1);
+		LoadPrivateKey(context, KeyFileP, 1);
 		uint tempVar = 0U;
 		return tempVar;
 	}
@@ -874,22 +874,20 @@ static partial class Module1
 	{
 		bool tempVar;
 		// The count at offset 32 must be checked before any entry is touched. At most 32 four-byte
-		// entries fit from offset 36, ending at offset 164. Here the count is still in wire order
-		// when compared, and a count above 32 returns false with the frame left unchanged.
+		// entries fit from offset 36, ending at offset 164. The count is swapped to host order
+		// first, so it is compared and used as the loop bound as a number.
+		SgfByteSwap((uint*)((byte*)self + 32));
 		if (*(uint*)((byte*)self + 32) > 32U)
 		{
 			tempVar = false;
 		}
 		else
 		{
-			// The loop bound re-reads offset 32 on every pass, so the count has to stay unswapped
-			// until the loop ends. For example, a count of 3 swaps the entries at 36, 40 and 44,
-			// and only then swaps the count itself.
+			// For example, a count of 3 swaps the entries at 36, 40 and 44.
 			for (uint index = 0U; index != *(uint*)((byte*)self + 32); index++)
 			{
 				SgfByteSwap((uint*)((byte*)self + 36 + (int)(index * 4U)));
 			}
-			SgfByteSwap((uint*)((byte*)self + 32));
 			tempVar = true;
 		}
 		return tempVar;
@@ -897,10 +895,9 @@ static partial class Module1
 
 	unsafe internal static bool EncodeImageList(SgfPduImage_List* self)
 	{
-		// Encoding runs in the opposite order from decoding: the count is swapped first, and the
-		// loop below then reads the swapped value as its bound. A count above 32 returns false,
-		// but the count field has already been swapped by then.
-		SgfByteSwap((uint*)((byte*)self + 32));
+		// Encoding runs in the opposite order from decoding: the host-order count is checked and
+		// bounds the loop, and is swapped to wire order last. A count above 32 returns false with
+		// the frame left unchanged.
 		bool tempVar;
 		if (*(uint*)((byte*)self + 32) <= 32U)
 		{
@@ -908,6 +905,7 @@ static partial class Module1
 			{
 				SgfByteSwap((uint*)((byte*)self + 36 + (int)(index * 4U)));
 			}
+			SgfByteSwap((uint*)((byte*)self + 32));
 			tempVar = true;
 		}
 		else
