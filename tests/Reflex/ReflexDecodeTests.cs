@@ -14,7 +14,7 @@ namespace Qualara.Tests.Reflex
         [InlineData("SVX 05 00200000", "STK VEC ? 05 00200000(bch:FAIL IGNORED)")]
         [InlineData("SV1A 00012345", "STK VEC 1 ALP (sum:45 V:3 msn:18 RR:0 FT:0)")]
         [InlineData("SV2B 00000015 00000003", "STK VEC 23 BIN (m:5 HI:0 fn:1 RD:0 r:0 P:0 Z:1 PF1 fw:0 ff:0 fc:0)")]
-        [InlineData("SV4S 00000011", "STK VEC 4 SEC (MR:1 rs:1 rf:0 Rc:0)")]
+        [InlineData("SV4S 001C4011", "STK VEC 4 SEC (MR:1 rs:1 rf:8 Rc:7)")]
         // block information words: first, 5-bit frame, 6-bit frame and the 7-bit ones (f with fext 2 or 3)
         [InlineData("D0 00000A05", "BIW (First) (nb:5 na:10 SB:0 co:0 mi:0)")]
         [InlineData("D1 00000020", "BIW (00   ) (z:1 SH:0 ZT:0)")]

@@ -390,21 +390,20 @@ namespace Qualara.m1503 {
         
         public uint f_rs {
             get {
-                // rs covers bits 4..10 and rf bits 11..17; rc at 14..16 overlaps rf.
+                // rs covers bits 4..10, rf bits 11..17 and rc bits 18..20.
                 return this.bf(7, 4);
             }
         }
         
         public uint f_rf {
             get {
-                // Bits 11..17 are read here, overlapping the three bits read by f_rc.
                 return this.bf(7, 11);
             }
         }
         
         public uint f_rc {
             get {
-                return this.bf(3, 14);
+                return this.bf(3, 18);
             }
         }
         
