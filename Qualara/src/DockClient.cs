@@ -424,6 +424,9 @@ namespace Qualara
                         m_CurTran = null;
                         m_CurTxPacket = null;
                         m_CurRxPacket = new SPacketRx( );
+                        // A late answer must not be read as the next one's: the connection is
+                        // dropped, and the failed receive on it reconnects for the rest of the queue.
+                        Disconnect( );
                         }
                         
                     m_TransactionState = TransactionStateType.Broken;
@@ -551,6 +554,7 @@ namespace Qualara
                 m_CurTran = m_TranQ.Dequeue( );
                 m_CurTxPacket = m_CurTran.GetRequest( );
                 m_CurRxPacket = new SPacketRx( );
+                m_TransactionTimer = 30;
 
                 Read( );
 
@@ -653,6 +657,7 @@ namespace Qualara
                 m_CurTran.HandleResponse(m_CurRxPacket);
                 m_CurRxPacket = null;
                 m_CurTran = null;
+                m_TransactionTimer = 0;
                 m_TransactionState = TransactionStateType.Idle;
                 CheckQ( );
                 }

@@ -113,9 +113,9 @@ namespace Qualara.Tests.DockMan
             Assert.Equal(0, p.ExitCode);
         }
 
-        static void WaitFor(Func<bool> Done, string What)
+        static void WaitFor(Func<bool> Done, string What, int Seconds = 20)
         {
-            for (int i = 0; i < 200 && !Done(); i++)
+            for (int i = 0; i < Seconds * 10 && !Done(); i++)
                 Thread.Sleep(100);
             Assert.True(Done(), What);
         }
@@ -184,22 +184,28 @@ namespace Qualara.Tests.DockMan
             public void Response(PacketResult Result) { }
         }
 
-        [Fact]
-        public void ServerClosingMidRequestDropsItAndTheNextOneIsServed()
+        [Theory]
+        [InlineData(true)]      // the server closes the connection with no answer
+        [InlineData(false)]     // the server keeps it open with no answer: the transaction times out
+        public void UnansweredRequestIsDroppedAndTheNextOneIsServed(bool CloseFirst)
         {
             TcpListener Listener = new TcpListener(IPAddress.Loopback, 0);
             Listener.Start();
             Task Serve = Task.Run(() =>
             {
-                // The first connection closes once the request is in, with no answer; the second
-                // answers a version.
+                // The first connection gives no answer once the request is in; the second answers
+                // a version.
                 using (Socket First = Listener.AcceptSocket())
-                    First.Receive(new byte[4096]);
-                using (Socket Second = Listener.AcceptSocket())
                 {
-                    Second.Receive(new byte[4096]);
-                    Second.Send(Packet.Encode_RspFirmwareVersion(0x01000200).StartTransmit());
-                    Thread.Sleep(1000);
+                    First.Receive(new byte[4096]);
+                    if (CloseFirst)
+                        First.Close();
+                    using (Socket Second = Listener.AcceptSocket())
+                    {
+                        Second.Receive(new byte[4096]);
+                        Second.Send(Packet.Encode_RspFirmwareVersion(0x01000200).StartTransmit());
+                        Thread.Sleep(1000);
+                    }
                 }
             });
             Monitor Mon = new Monitor();
@@ -209,7 +215,7 @@ namespace Qualara.Tests.DockMan
             Asker Dropped = new Asker(), Served = new Asker();
             ((ICliPullServer)Client).RequestVersion(Dropped, 1503, cliFile.ImageTagType.Prog, "release");
             ((ICliPullServer)Client).RequestVersion(Served, 1503, cliFile.ImageTagType.Boot, "release");
-            WaitFor(() => Served.Versions.Contains(0x01000200u), "second request answered");
+            WaitFor(() => Served.Versions.Contains(0x01000200u), "second request answered", 40);
             Assert.Empty(Dropped.Versions);
             Client.Stop();
             Serve.Wait();
@@ -295,13 +301,15 @@ namespace Qualara.Tests.DockMan
         [Fact]
         public void LoggerNodeTakesALongLine()
         {
-            TextLogger Logger = new TextLogger(Path.Combine(Root, "log"), "Test");
+            // A log of its own: the other tests' loggers keep theirs open, and a second writer is
+            // refused.
+            TextLogger Logger = new TextLogger(Path.Combine(Root, "log"), "LongLine");
             LoggerNode Node = new LoggerNode(Logger, "DockClient");
             Node.Append(new string('x', 500));
             Node.Flush(EventLogEntryType.Error);
             // The whole line reaches the day's log file.
             string Text = "";
-            foreach (string Log in Directory.GetFiles(Path.Combine(Root, "log", "Test", "Log"), "Log-*.txt"))
+            foreach (string Log in Directory.GetFiles(Path.Combine(Root, "log", "LongLine", "Log"), "Log-*.txt"))
                 using (StreamReader r = new StreamReader(new FileStream(Log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
                     Text += r.ReadToEnd();
             Assert.Contains("ERROR      DockClient " + new string('x', 500) + Environment.NewLine, Text);
